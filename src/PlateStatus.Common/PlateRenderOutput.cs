@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+namespace PlateStatus;
+
+public interface IPlateRenderOutput
+{
+}
