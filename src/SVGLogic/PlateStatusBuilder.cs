@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PlateStatus.Service.OTools.functionCollection;
 using PlateStatus;
-using PlateStatus.Common;
-using PlateStatus.AppCommon;
-using PlateStatus.Common.enums;
 using System.Drawing;
 using PlateStatusSVG.SvgHelper;
 using Svg;

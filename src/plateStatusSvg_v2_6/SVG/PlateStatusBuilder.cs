@@ -1,8 +1,5 @@
-using PlateStatus.Common;
 using PlateStatus;
 using PlateStatusCore.SVGLogic;
-using PlateStatusCore.UtilityLogic;
-using PlateStatusCore.PostProcessLogic;
 
 
 

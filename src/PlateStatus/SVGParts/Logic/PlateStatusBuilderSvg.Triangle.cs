@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using PlateStatus;
-using PlateStatus.Result;
 using Svg;
 using SvgHelper = PlateStatusSVG.SvgHelper;
 
