@@ -15,6 +15,7 @@ namespace PlateStatusCore.SVGLogic
         {
 
             int indexArray = 0;
+            int index = 0;
 
             model = "C";
             offsetX = new List<float>();

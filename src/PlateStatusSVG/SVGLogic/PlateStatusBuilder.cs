@@ -183,8 +183,8 @@ namespace PlateStatusCore.SVGLogic
             }
             else
             {
-                SvgGraphicsHelper.DrawEllipse(svg, borderPen, StartX, StartX, plateWidth, plateWidth);
-                SvgGraphicsHelper.DrawEllipse(svg, bluePen, StartX + plateSpaceWidth, StartX + plateSpaceWidth, plateWidth - plateSpaceWidth * 2, plateWidth - plateSpaceWidth * 2);
+                SvgGraphicsHelper.DrawEllipse(svg, borderPen, StartX, StartY, plateWidth, plateWidth);
+                SvgGraphicsHelper.DrawEllipse(svg, bluePen, StartX + plateSpaceWidth, StartY + plateSpaceWidth, plateWidth - plateSpaceWidth * 2, plateWidth - plateSpaceWidth * 2);
             }
             PaintMain(svg);
             string svgContent = svgDocument.GetXML();
