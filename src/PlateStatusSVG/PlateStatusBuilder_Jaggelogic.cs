@@ -696,10 +696,9 @@ namespace PlateStatusCore.SVGLogic
                     }
                     return;
                 case AngleStyle.Angle_45:
-                    break;
                 case AngleStyle.Angle_225:
                 default:
-                    return;
+                    break;
             }
 
                 for (int j = 0; j < rowCount; j++)
