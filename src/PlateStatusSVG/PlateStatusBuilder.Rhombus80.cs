@@ -397,8 +397,6 @@ namespace PlateStatusCore.SVGLogic
                         break;
                     }
                 case AngleStyle.Angle_45:
-                case AngleStyle.Angle_225:
-                default:
                     {
                         //80°角朝左右，水平对角线长；PaintMainRhombus80 总是交叉排列
                         newGrHeigh = (float)(2.0 * (double)diameter * Math.Sin(40.0 * Math.PI / 180.0));

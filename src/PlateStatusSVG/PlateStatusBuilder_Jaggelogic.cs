@@ -696,9 +696,10 @@ namespace PlateStatusCore.SVGLogic
                     }
                     return;
                 case AngleStyle.Angle_45:
+                    break;
                 case AngleStyle.Angle_225:
                 default:
-                    break;
+                    return;
             }
 
                 for (int j = 0; j < rowCount; j++)

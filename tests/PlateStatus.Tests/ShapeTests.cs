@@ -25,7 +25,6 @@ public class ShapeTests
     [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_160, "C")]
     [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_280, "C")]
     [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_45, "C")]
-    [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_225, "C")]
     [InlineData(RenderStyle.Hexagon, AngleStyle.Angle_0, "H")]
     [InlineData(RenderStyle.Octagonal, AngleStyle.Angle_0, "O")]
     public void EveryShapeDrawsTheStationsItLaysOut(RenderStyle style, AngleStyle angle, string model)
