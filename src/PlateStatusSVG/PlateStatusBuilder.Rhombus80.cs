@@ -319,7 +319,7 @@ namespace PlateStatusCore.SVGLogic
                                             NewCol++;
                                             graphicNum++;
                                             centerX.Add((firstX + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
-                                            centerY.Add(firstY / ratioHeight - (Height - plateHeight) / 2);
+                                            centerY.Add((secondY + fourthY) / 2 / ratioHeight - (Height - plateHeight) / 2);
                                             offsetX.Add(0f);
                                             offsetY.Add(0f);
                                             isrotateList.Add(0f);
@@ -330,7 +330,7 @@ namespace PlateStatusCore.SVGLogic
                                         NewCol++;
                                         graphicNum++;
                                         centerX.Add((firstX + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
-                                        centerY.Add(firstY / ratioHeight - (Height - plateHeight) / 2);
+                                        centerY.Add((secondY + fourthY) / 2 / ratioHeight - (Height - plateHeight) / 2);
                                         offsetX.Add(0f);
                                         offsetY.Add(0f);
                                         isrotateList.Add(0f);
@@ -373,7 +373,7 @@ namespace PlateStatusCore.SVGLogic
                                         {
                                             NewCol++;
                                             graphicNum++;
-                                            centerX.Add((fourthX + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
+                                            centerX.Add((fourthX + secondX) / 2 / ratioWidth - (Width - plateWidth) / 2);
                                             centerY.Add((firstY + (newGrHeigh / 2)) / ratioHeight - (Height - plateHeight) / 2);
                                             offsetX.Add(0f);
                                             offsetY.Add(0f);
@@ -384,7 +384,7 @@ namespace PlateStatusCore.SVGLogic
                                     {
                                         NewCol++;
                                         graphicNum++;
-                                        centerX.Add((fourthX + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
+                                        centerX.Add((fourthX + secondX) / 2 / ratioWidth - (Width - plateWidth) / 2);
                                         centerY.Add((firstY + (newGrHeigh / 2)) / ratioHeight - (Height - plateHeight) / 2);
                                         offsetX.Add(0f);
                                         offsetY.Add(0f);

@@ -563,7 +563,7 @@ namespace PlateStatusCore.SVGLogic
                                                         numIndex++;
                                                         graphicNum++;
                                                         centerX.Add((Ax1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
-                                                        centerY.Add(Ay1 / ratioHeight - (Height - plateHeight) / 2);
+                                                        centerY.Add((Ay2 + Ay4) / 2 / ratioHeight - (Height - plateHeight) / 2);
 
                                                         offsetX.Add(0);
                                                         offsetY.Add(0);
@@ -586,7 +586,7 @@ namespace PlateStatusCore.SVGLogic
                                                     numIndex++;
                                                     graphicNum++;
                                                     centerX.Add((Ax1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
-                                                    centerY.Add(Ay1 / ratioHeight - (Height - plateHeight) / 2);
+                                                    centerY.Add((Ay2 + Ay4) / 2 / ratioHeight - (Height - plateHeight) / 2);
 
                                                     offsetX.Add(0);
                                                     offsetY.Add(0);
@@ -655,7 +655,7 @@ namespace PlateStatusCore.SVGLogic
                                                         numIndex++;
                                                         graphicNum++;
 
-                                                        centerX.Add((Ax4 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
+                                                        centerX.Add((Ax4 + Ax2) / 2 / ratioWidth - (Width - plateWidth) / 2);
                                                         centerY.Add((Ay1 + (newGrHeigh / 2)) / ratioHeight - (Height - plateHeight) / 2);
 
                                                         offsetX.Add(0);
@@ -678,7 +678,7 @@ namespace PlateStatusCore.SVGLogic
                                                     numIndex++;
                                                     graphicNum++;
 
-                                                    centerX.Add((Ax4 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
+                                                    centerX.Add((Ax4 + Ax2) / 2 / ratioWidth - (Width - plateWidth) / 2);
                                                     centerY.Add((Ay1 + (newGrHeigh / 2)) / ratioHeight - (Height - plateHeight) / 2);
 
                                                     offsetX.Add(0);

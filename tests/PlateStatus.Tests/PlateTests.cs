@@ -146,6 +146,34 @@ public class PlateTests
         Assert.Equal(1, changed);
     }
 
+    [Theory]
+    [InlineData(RenderStyle.Triangle, AngleStyle.CenterLine, false)]
+    [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_160, false)]
+    [InlineData(RenderStyle.Rhombus80, AngleStyle.Angle_280, false)]
+    [InlineData(RenderStyle.Pentagon, AngleStyle.Angle_0, true)]
+    public void CentresAreTheMiddlesOfTheStationsDrawnAndLaidOut(RenderStyle style, AngleStyle angle, bool crissCross)
+    {
+        var input = Input(style);
+        input.RotateAngle = angle;
+        input.IsCrissCross = crissCross;
+        input.IsIgnore = true;
+        input.IsIgnoreDisplay = true;
+        var builder = new PlateStatusBuilder(input);
+        var plate = new PlateSvg(builder.Build());
+
+        var drawn = builder.CenterX.Zip(builder.CenterY).ToList();
+        Assert.Equal(plate.Stations.Count, drawn.Count);
+        for (int i = 0; i < drawn.Count; i++)
+        {
+            var corners = PlateSvg.Corners(plate.Stations[i]).Distinct().ToList();
+            // a turned triangle's centre lies OffsetX to the right of CenterX
+            Assert.Equal(corners.Average(c => c.X) - 50, drawn[i].First + builder.OffsetX[i], 3);
+            Assert.Equal(corners.Average(c => c.Y) - 50, drawn[i].Second, 3);
+        }
+        builder.IsIgnore = true;   // lays the stations out again, now at the plate's place on the canvas
+        Assert.Equal(drawn, builder.CenterX.Zip(builder.CenterY), (a, b) => Math.Abs(a.First - b.First) + Math.Abs(a.Second - b.Second) < 0.001f);
+    }
+
     [Fact]
     public void BuilderAnswersAsIPlateRenderInput()
     {

@@ -448,7 +448,7 @@ namespace PlateStatusCore.SVGLogic
                                                             this.NewCol++;
                                                             this.graphicNum++;
                                                             this.centerX.Add((onePointX + this.newGrWidth / 3) / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                            this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2 - (this.Height - this.plateHeight) / 2);
+                                                            this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                             this.offsetY.Add(0);
                                                             this.offsetX.Add((float)(this.newGrHeigh / (2 * System.Math.Sqrt(3)) / this.ratioHeight));
                                                             float num4 = 180.0f;
@@ -460,7 +460,7 @@ namespace PlateStatusCore.SVGLogic
                                                         this.NewCol++;
                                                         this.graphicNum++;
                                                         this.centerX.Add((onePointX + this.newGrWidth / 3) / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                        this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2 - (this.Height - this.plateHeight) / 2);
+                                                        this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                         this.offsetY.Add(0);
                                                         this.offsetX.Add((float)(this.newGrHeigh / (2 * System.Math.Sqrt(3)) / this.ratioHeight));
                                                         float num4 = 180.0f;

@@ -48,7 +48,7 @@ namespace PlateStatusCore.SVGLogic
                             //原坐标点
                             float x1 = (float)((newGrWidth + newSpacingOffect) * c + StartX + plateSpaceWidth + placeWideSpace);
 
-                            float y1 = (float)((newGrWidth + newSpacingHeightOffect) * r / 2 + StartY + placeHeghtSpace + plateSpaceHeight);
+                            float y1 = (float)((newGrHeigh + newSpacingHeightOffect) * r / 2 + StartY + placeHeghtSpace + plateSpaceHeight);
                             //修改后坐标点
                             //横坐标
                             float x2 = (float)((newGrWidth + newSpacingOffect) * c + newGrWidth + StartX + placeWideSpace + plateSpaceWidth);
@@ -363,7 +363,7 @@ namespace PlateStatusCore.SVGLogic
 
                         //原坐标
                         float x1 = (float)((newGrWidth + spacingOffect) * c + StartX + plateSpaceWidth + placeWideSpace);
-                        float y1 = (float)((newGrWidth + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
+                        float y1 = (float)((newGrHeigh + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
                         //修改后坐标点
                         float x2 = (float)((newGrWidth + spacingOffect) * c + StartX + newGrWidth + plateSpaceWidth + placeWideSpace);
                         float y2 = y1;

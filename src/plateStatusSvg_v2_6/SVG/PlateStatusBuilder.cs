@@ -322,7 +322,7 @@ namespace PlateStatusCore.SVGLogic
                                             numIndex++;
                                             graphicNum++;
                                             centerX.Add(x11 / ratioWidth - (Width - plateWidth) / 2);
-                                            float centerGap = (float)(diameter * Math.Sin(80 * (Math.PI / 180)) +
+                                            float centerGap = (float)(diameter * Math.Sin(50 * (Math.PI / 180)) +
                                             diameter * Math.Sin(40 * (Math.PI / 180)) *
                                             Math.Tan(30 * (Math.PI / 180)));
                                             centerY.Add((y11 + centerGap) / ratioHeight - (Height - plateHeight) / 2);
@@ -356,7 +356,7 @@ namespace PlateStatusCore.SVGLogic
                                         numIndex++;
                                         graphicNum++;
                                         centerX.Add(x11 / ratioWidth - (Width - plateWidth) / 2);
-                                        float centerGap = (float)(diameter * Math.Sin(80 * (Math.PI / 180)) +
+                                        float centerGap = (float)(diameter * Math.Sin(50 * (Math.PI / 180)) +
                                         diameter * Math.Sin(40 * (Math.PI / 180)) *
                                         Math.Tan(30 * (Math.PI / 180)));
                                         centerY.Add((y11 + centerGap) / ratioHeight - (Height - plateHeight) / 2);
@@ -407,7 +407,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 numIndex++;
                                                                 graphicNum++;
                                                                 centerX.Add(x11 / ratioWidth - (Width - plateWidth) / 2);
-                                                                float centerGap = (float)(diameter * Math.Sin(80 * (Math.PI / 180)) +
+                                                                float centerGap = (float)(diameter * Math.Sin(50 * (Math.PI / 180)) +
                                                                 diameter * Math.Sin(40 * (Math.PI / 180)) *
                                                                 Math.Tan(30 * (Math.PI / 180)));
                                                                 centerY.Add((y11 + centerGap) / ratioHeight - (Height - plateHeight) / 2);
@@ -441,7 +441,7 @@ namespace PlateStatusCore.SVGLogic
                                                             numIndex++;
                                                             graphicNum++;
                                                             centerX.Add(x11 / ratioWidth - (Width - plateWidth) / 2);
-                                                            float centerGap = (float)(diameter * Math.Sin(80 * (Math.PI / 180)) +
+                                                            float centerGap = (float)(diameter * Math.Sin(50 * (Math.PI / 180)) +
                                                             diameter * Math.Sin(40 * (Math.PI / 180)) *
                                                             Math.Tan(30 * (Math.PI / 180)));
                                                             centerY.Add((y11 + centerGap) / ratioHeight - (Height - plateHeight) / 2);

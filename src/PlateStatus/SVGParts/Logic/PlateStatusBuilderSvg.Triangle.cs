@@ -713,8 +713,7 @@ public partial class PlateStatusBuilder
                                     graphicNum++;
                                     centerX.Add((x1 + newGrWidth / 3f) / ratioWidth -
                                                 (Width - plateWidth) / 2f);
-                                    centerY.Add(y1 / ratioHeight - (Height - plateHeight) / 2f -
-                                                (Height - plateHeight) / 2f);
+                                    centerY.Add(y1 / ratioHeight - (Height - plateHeight) / 2f);
                                     offsetY.Add(0f);
                                     offsetX.Add(newGrHeigh / (2f * (float)Math.Sqrt(3.0)) / ratioHeight);
                                     rotation = 180;
@@ -740,8 +739,7 @@ public partial class PlateStatusBuilder
                                 numIndex++;
                                 graphicNum++;
                                 centerX.Add((x1 + newGrWidth / 3f) / ratioWidth - (Width - plateWidth) / 2f);
-                                centerY.Add(y1 / ratioHeight - (Height - plateHeight) / 2f -
-                                            (Height - plateHeight) / 2f);
+                                centerY.Add(y1 / ratioHeight - (Height - plateHeight) / 2f);
                                 offsetY.Add(0f);
                                 offsetX.Add(newGrHeigh / (2f * (float)Math.Sqrt(3.0)) / ratioHeight);
                                 rotation = 180;
