@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.Security.Cryptography;
 using Svg;
 using PlateStatus;
-using System.Collections.Concurrent;
 
 //SVG1.0文档地址http://www.w3school.com.cn/svg/svg_filter_lighting.asp
 namespace PlateStatusCore.SVGLogic

@@ -1,6 +1,4 @@
 using PlateStatus;
-using Svg;
-using Svg.Pathing;
 using System;
 
 namespace PlateStatusCore.SVGLogic

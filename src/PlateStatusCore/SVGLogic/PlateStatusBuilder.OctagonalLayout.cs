@@ -1,6 +1,4 @@
 using System;
-using System.Drawing.Drawing2D;
-using System.Timers;
 using PlateStatus;
 
 namespace PlateStatusCore.SVGLogic

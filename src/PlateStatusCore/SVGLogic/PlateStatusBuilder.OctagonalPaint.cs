@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Color = System.Drawing.Color;
 using Svg;
 using PlateStatus;
-using PlateStatusSVG;
 using PlateStatusSVG.SvgHelper;
 
 namespace PlateStatusCore.SVGLogic

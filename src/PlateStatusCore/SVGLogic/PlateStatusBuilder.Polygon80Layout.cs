@@ -1,6 +1,5 @@
 using System.Drawing;
 using PlateStatus;
-using Svg;
 
 namespace PlateStatusCore.SVGLogic;
 

@@ -1,13 +1,8 @@
 using PlateStatus;
-using PlateStatusCore.SVGLogic;
-
-
-
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Svg;
-using Svg.Transforms; //dotnet add package Svg.Custom
 using PlateStatusSVG.SvgHelper;
 
 

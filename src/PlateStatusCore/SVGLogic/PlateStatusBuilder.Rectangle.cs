@@ -4,9 +4,6 @@ using PlateStatus;
 using System.Drawing;
 using PlateStatusSVG.SvgHelper;
 using Svg;
-using System.Drawing.Drawing2D;
-using System.Runtime.Versioning;
-using System.Runtime.Intrinsics.X86;
 
 namespace PlateStatusCore.SVGLogic
 {

@@ -1,9 +1,6 @@
 using PlateStatus;
 using System;
-using System.Collections.Concurrent;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using Timer = System.Timers.Timer;
 
 namespace PlateStatusCore.SVGLogic
 {

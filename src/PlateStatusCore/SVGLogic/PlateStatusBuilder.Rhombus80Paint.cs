@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.CompilerServices;
-using System.Security;
 using PlateStatusSVG.SvgHelper;
 using Svg;
 using PlateStatus;
-using System.Collections.Concurrent;
 namespace PlateStatusCore.SVGLogic
 {
     public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput

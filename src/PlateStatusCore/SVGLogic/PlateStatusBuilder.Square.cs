@@ -1,16 +1,9 @@
 using PlateStatus;
 using PlateStatusSVG.SvgHelper;
 using Svg;
-using Svg.FilterEffects;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using System.Numerics;
-using System.Diagnostics.CodeAnalysis;
-using Svg.DataTypes;
-using Color = System.Drawing.Color;
-using Path = System.IO.Path;
-using System.Collections.Concurrent;
 
 namespace PlateStatusCore.SVGLogic
 {

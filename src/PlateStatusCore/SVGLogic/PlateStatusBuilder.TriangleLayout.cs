@@ -1,5 +1,4 @@
 using PlateStatus;
-using PlateStatusCore;
 using System;
 using System.Drawing;
 
