@@ -13,9 +13,9 @@ namespace PlateStatusCore.SVGLogic
                 newGrHeigh = (float)(2f * diameter * Math.Sin(1.0471975511965976));
                 rowCount = (int)(Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect))) * 2.0 + 1.0);
                 colCount = (int)(Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect))) + 1.0);
-                float offsetRowsBottom = (newGrHeigh + spacingHeightOffect) * (float)(rowCount / 2 - 1) + newGrHeigh / 2f + spacingHeightOffect / 2f + plateSpaceHeight + newGrHeigh;
-                float fewerOffsetRowsBottom = (newGrHeigh + spacingHeightOffect) * (float)(rowCount / 2 - 2) + newGrHeigh / 2f + spacingHeightOffect / 2f + plateSpaceHeight + newGrHeigh;
-                float plainRowsBottom = (newGrHeigh + spacingHeightOffect) * (float)(rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
+                float offsetRowsBottom = (newGrHeigh + spacingHeightOffect) * (rowCount / 2 - 1) + newGrHeigh / 2f + spacingHeightOffect / 2f + plateSpaceHeight + newGrHeigh;
+                float fewerOffsetRowsBottom = (newGrHeigh + spacingHeightOffect) * (rowCount / 2 - 2) + newGrHeigh / 2f + spacingHeightOffect / 2f + plateSpaceHeight + newGrHeigh;
+                float plainRowsBottom = (newGrHeigh + spacingHeightOffect) * (rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
                 if (offsetRowsBottom < plateHeight - plateSpaceHeight)
                 {
                     placeHeghtSpace = (plateHeight - plateSpaceHeight - offsetRowsBottom) / 2f;
@@ -179,8 +179,8 @@ namespace PlateStatusCore.SVGLogic
             newGrHeigh = (float)(2f * diameter * Math.Sin(1.0471975511965976));
             rowCount = (int)Math.Floor((double)((PlateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect)));
             colCount = (int)Math.Floor((double)((PlateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect)));
-            placeHeghtSpace = (PlateHeight - 2f * plateSpaceHeight - (newGrHeigh + SpacingHeightOffect) * (float)rowCount + SpacingHeightOffect) / 2f;
-            placeWideSpace = (PlateWidth - 2f * plateSpaceWidth - (newGrWidth + spacingOffect) * (float)colCount + spacingOffect) / 2f;
+            placeHeghtSpace = (PlateHeight - 2f * plateSpaceHeight - (newGrHeigh + SpacingHeightOffect) * rowCount + SpacingHeightOffect) / 2f;
+            placeWideSpace = (PlateWidth - 2f * plateSpaceWidth - (newGrWidth + spacingOffect) * colCount + spacingOffect) / 2f;
             for (int row = 0; row < rowCount; row++)
             {
                 NewCol = 0;

@@ -88,7 +88,7 @@ namespace PlateStatusCore.SVGLogic
                                                 {
                                                     g.DrawPolygon(borderPen, pointArray);
                                                     g.DrawString(numIndex.ToString(),
-                                                        new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                                        new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                                         (float)(x00 - diameter / 4f), (float)y07);
                                                 }
                                             }
@@ -122,7 +122,7 @@ namespace PlateStatusCore.SVGLogic
                                             {
                                                 g.DrawPolygon(borderPen, pointArray);
                                                 g.DrawString(numIndex.ToString(),
-                                                    new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                                    new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                                     (float)(x00 - diameter / 4f), (float)y07);
                                             }
                                         }
@@ -173,7 +173,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 {
                                                                     g.DrawPolygon(borderPen, pointArray);
                                                                     g.DrawString(numIndex.ToString(),
-                                                                        new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                                        new SvgxFont("verdana", newGrWidth / 4),
                                                                         SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                                         (float)y07);
                                                                 }
@@ -213,7 +213,7 @@ namespace PlateStatusCore.SVGLogic
                                                             {
                                                                 g.DrawPolygon(borderPen, pointArray);
                                                                 g.DrawString(numIndex.ToString(),
-                                                                    new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                                    new SvgxFont("verdana", newGrWidth / 4),
                                                                     SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                                     (float)y07);
                                                             }
@@ -317,7 +317,7 @@ namespace PlateStatusCore.SVGLogic
                                                 {
                                                     g.DrawPolygon(borderPen, pointArray);
                                                     g.DrawString(numIndex.ToString(),
-                                                        new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                                        new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                                         (float)(x00 - diameter / 4f), (float)y07);
                                                 }
                                             }
@@ -350,7 +350,7 @@ namespace PlateStatusCore.SVGLogic
                                             {
                                                 g.DrawPolygon(borderPen, pointArray);
                                                 g.DrawString(numIndex.ToString(),
-                                                    new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                                    new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                                     (float)(x00 - diameter / 4f), (float)y07);
                                             }
                                         }
@@ -402,7 +402,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 {
                                                                     g.DrawPolygon(borderPen, pointArray);
                                                                     g.DrawString(numIndex.ToString(),
-                                                                        new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                                        new SvgxFont("verdana", newGrWidth / 4),
                                                                         SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                                         (float)y07);
                                                                 }
@@ -442,7 +442,7 @@ namespace PlateStatusCore.SVGLogic
                                                             {
                                                                 g.DrawPolygon(borderPen, pointArray);
                                                                 g.DrawString(numIndex.ToString(),
-                                                                    new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                                    new SvgxFont("verdana", newGrWidth / 4),
                                                                     SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                                     (float)y07);
                                                             }
@@ -557,7 +557,7 @@ namespace PlateStatusCore.SVGLogic
                                         {
                                             g.DrawPolygon(borderPen, pointArray);
                                             g.DrawString(numIndex.ToString(),
-                                                new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                                new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                                 (float)(x00 - diameter / 4f), (float)y07);
                                         }
                                     }
@@ -592,7 +592,7 @@ namespace PlateStatusCore.SVGLogic
                                     {
                                         g.DrawPolygon(borderPen, pointArray);
                                         g.DrawString(numIndex.ToString(),
-                                            new SvgxFont("verdana", (float)newGrWidth / 4), SvgxBrushes.Black,
+                                            new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
                                             (float)(x00 - diameter / 4f), (float)y07);
                                     }
                                 }
@@ -644,7 +644,7 @@ namespace PlateStatusCore.SVGLogic
                                                         {
                                                             g.DrawPolygon(borderPen, pointArray);
                                                             g.DrawString(numIndex.ToString(),
-                                                                new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                                new SvgxFont("verdana", newGrWidth / 4),
                                                                 SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                                 (float)y07);
                                                         }
@@ -680,7 +680,7 @@ namespace PlateStatusCore.SVGLogic
                                                     {
                                                         g.DrawPolygon(borderPen, pointArray);
                                                         g.DrawString(numIndex.ToString(),
-                                                            new SvgxFont("verdana", (float)newGrWidth / 4),
+                                                            new SvgxFont("verdana", newGrWidth / 4),
                                                             SvgxBrushes.Black, (float)(x00 - diameter / 4f),
                                                             (float)y07);
                                                     }

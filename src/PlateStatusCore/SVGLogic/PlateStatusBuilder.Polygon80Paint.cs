@@ -243,29 +243,29 @@ namespace PlateStatusCore.SVGLogic
                         else
                         {
                             float x11 = (float)((newGrWidth + 2 * newSpacingOffect) * (j - 1) / 2)
-                            + newGrWidth + StartX + placeWideSpace + (newSpacingOffect) + (float)(plateSpaceWidth); //a2 x
+                            + newGrWidth + StartX + placeWideSpace + (newSpacingOffect) + plateSpaceWidth; //a2 x
                             float y11 = (float)((newGrHeigh + spacingHeightOffect) * i
                             + StartY + placeHeghtSpace + plateSpaceHeight); //a2 y
                             float x22 = (float)((newGrWidth + 2 * newSpacingOffect) * (j - 1) / 2)
-                            + newGrWidth + (float)StartX + placeWideSpace + (float)(newSpacingOffect) + (float)(diameter * Math.Sin(40 * (Math.PI / 180)))
-                            + (float)(plateSpaceWidth); //b2 x
+                            + newGrWidth + StartX + placeWideSpace + newSpacingOffect + (float)(diameter * Math.Sin(40 * (Math.PI / 180)))
+                            + plateSpaceWidth; //b2 x
                             float y22 = (float)((newGrHeigh + spacingHeightOffect) * i
                             + plateSpaceHeight + StartY + placeHeghtSpace + diameter * Math.Sin(50 * (Math.PI / 180))); //b2 y
                             float x33 = (float)((newGrWidth + 2 * newSpacingOffect) * (j - 1) / 2)
-                            + newGrWidth + (float)StartX + placeWideSpace + (float)(newSpacingOffect) + (float)(diameter * Math.Sin(80 * (Math.PI / 180)))
-                             + (float)(plateSpaceWidth); //c2 x
+                            + newGrWidth + StartX + placeWideSpace + newSpacingOffect + (float)(diameter * Math.Sin(80 * (Math.PI / 180)))
+                             + plateSpaceWidth; //c2 x
                             float y33 = (float)((newGrHeigh + spacingHeightOffect) * i
-                               + plateSpaceHeight + (float)StartY + placeHeghtSpace + (float)(newGrHeigh - diameter * Math.Sin(10 * (Math.PI / 180)))); //c2 y
+                               + plateSpaceHeight + StartY + placeHeghtSpace + (float)(newGrHeigh - diameter * Math.Sin(10 * (Math.PI / 180)))); //c2 y
                             float x44 = x11; //d2 x
                             float y44 = (float)((newGrHeigh + spacingHeightOffect) * i
                             + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh); //d2 y
                             float x55 = (float)((newGrWidth + 2 * newSpacingOffect) * (j - 1) / 2)
                             + plateSpaceWidth + newGrWidth + StartX + placeWideSpace
-                            + (float)(newSpacingOffect) - (float)(diameter * Math.Sin(80 * (Math.PI / 180))); //e2 x
+                            + newSpacingOffect - (float)(diameter * Math.Sin(80 * (Math.PI / 180))); //e2 x
                             float y55 = y33;
                             float x66 = (float)((newGrWidth + 2 * newSpacingOffect) * (j - 1) / 2)
-                                + plateSpaceWidth + newGrWidth + (float)StartX + placeWideSpace
-                                + (float)(newSpacingOffect) - (float)(diameter * Math.Sin(40 * (Math.PI / 180))); //f2 x
+                                + plateSpaceWidth + newGrWidth + StartX + placeWideSpace
+                                + newSpacingOffect - (float)(diameter * Math.Sin(40 * (Math.PI / 180))); //f2 x
                             float y66 = y22; //f2 y
                             PointF point1 = new PointF(x11, y11);
                             PointF point2 = new PointF(x22, y22);

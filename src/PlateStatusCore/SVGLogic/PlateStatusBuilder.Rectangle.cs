@@ -13,7 +13,7 @@ namespace PlateStatusCore.SVGLogic
         {
 
             newGrWidth = (float)(diameter * Math.Sin(Math.PI * angle / 180));
-            newGrHeigh = (float)rectangleHeight;
+            newGrHeigh = rectangleHeight;
             newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(Math.PI * angle / 180));
             rowCount = (int)Math.Floor((PlateHeight - 2 * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect));
             //角度转换之后的GrHeigh间距值所占的行数 = （整个盘的有效数据区域-GrHeigh行数和行 间距值）/(单个元素的高度+行间距值)

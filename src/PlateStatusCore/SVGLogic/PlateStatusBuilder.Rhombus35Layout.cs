@@ -28,29 +28,29 @@ namespace PlateStatusCore.SVGLogic
                         {
                             rowCount = (int)(Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + 2f * newSpacingHeightOffect) * 2f)) + 1.0);
                             colCount = (int)(Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect))) + 1.0);
-                            float usedHeightFull = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
-                            float usedHeightShort = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 2) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
-                            float usedHeightEven = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
-                            if ((double)usedHeightFull < (double)plateHeight - (double)plateSpaceHeight)
+                            float usedHeightFull = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
+                            float usedHeightShort = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 2) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
+                            float usedHeightEven = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
+                            if ((double)usedHeightFull < plateHeight - (double)plateSpaceHeight)
                             {
                                 placeHeghtSpace = (plateHeight - plateSpaceHeight - usedHeightFull) / 2f;
                             }
-                            else if ((double)usedHeightEven < (double)plateHeight - (double)plateSpaceHeight)
+                            else if ((double)usedHeightEven < plateHeight - (double)plateSpaceHeight)
                             {
                                 placeHeghtSpace = (plateHeight - plateSpaceHeight - usedHeightEven) / 2f;
                             }
-                            else if ((double)usedHeightShort < (double)plateHeight - (double)plateSpaceHeight)
+                            else if ((double)usedHeightShort < plateHeight - (double)plateSpaceHeight)
                             {
                                 placeHeghtSpace = (plateHeight - plateSpaceHeight - usedHeightShort) / 2f;
                             }
-                            float usedWidthOffset = (newGrWidth + spacingOffect) * (float)(colCount - 2) + plateSpaceWidth + (newGrWidth + spacingOffect) / 2f + newGrWidth;
-                            float usedWidthPlain = (newGrWidth + spacingOffect) * (float)(colCount - 2) + plateSpaceWidth + newGrWidth;
-                            float usedWidthShort = (newGrWidth + spacingOffect) * (float)(colCount - 3) + plateSpaceWidth + (newGrWidth + spacingOffect) / 2f + newGrWidth;
-                            if ((double)usedWidthOffset < (double)plateWidth - (double)plateSpaceWidth)
+                            float usedWidthOffset = (newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + (newGrWidth + spacingOffect) / 2f + newGrWidth;
+                            float usedWidthPlain = (newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + newGrWidth;
+                            float usedWidthShort = (newGrWidth + spacingOffect) * (colCount - 3) + plateSpaceWidth + (newGrWidth + spacingOffect) / 2f + newGrWidth;
+                            if ((double)usedWidthOffset < plateWidth - (double)plateSpaceWidth)
                             {
                                 placeWideSpace = (plateWidth - plateSpaceWidth - usedWidthOffset) / 2f;
                             }
-                            else if ((double)usedWidthPlain < (double)plateWidth - (double)plateSpaceWidth)
+                            else if ((double)usedWidthPlain < plateWidth - (double)plateSpaceWidth)
                             {
                                 placeWideSpace = (plateWidth - plateSpaceWidth - usedWidthPlain) / 2f;
                             }
@@ -65,14 +65,14 @@ namespace PlateStatusCore.SVGLogic
                                 {
                                     for (int j = 0; j < colCount; j++)
                                     {
-                                        float leftX = (newGrWidth + spacingOffect) * (float)j + StartX + placeWideSpace + plateSpaceWidth;
-                                        float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh / 2f;
-                                        float topX = (newGrWidth + spacingOffect) * (float)j + newGrWidth / 2f + StartX + placeWideSpace + plateSpaceWidth;
-                                        float topY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
-                                        float rightX = (newGrWidth + spacingOffect) * (float)j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth;
+                                        float leftX = (newGrWidth + spacingOffect) * j + StartX + placeWideSpace + plateSpaceWidth;
+                                        float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh / 2f;
+                                        float topX = (newGrWidth + spacingOffect) * j + newGrWidth / 2f + StartX + placeWideSpace + plateSpaceWidth;
+                                        float topY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
+                                        float rightX = (newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth;
                                         float rightY = leftY;
                                         float bottomX = topX;
-                                        float bottomY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
+                                        float bottomY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
                                         new PointF(leftX, leftY);
                                         new PointF(topX, topY);
                                         new PointF(rightX, rightY);
@@ -88,7 +88,7 @@ namespace PlateStatusCore.SVGLogic
                                             {
                                                 if (isIgnore && isIgnoreDisplay)
                                                 {
-                                                    if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                    if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                     {
                                                         NewCol++;
                                                         graphicNum++;
@@ -111,19 +111,19 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                             }
                                         }
-                                        else if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                        else if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth)
                                         {
-                                            if ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                            if ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)
                                             {
-                                                if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                                if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
                                                 {
-                                                    if ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                    if ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                     {
-                                                        if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                        if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                         {
                                                             if (isIgnore && isIgnoreDisplay)
                                                             {
-                                                                if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                                if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                                 {
                                                                     NewCol++;
                                                                     graphicNum++;
@@ -157,14 +157,14 @@ namespace PlateStatusCore.SVGLogic
                                     for (int k = 0; k < colCount; k++)
                                     {
                                         float rowShift = (newGrWidth + spacingOffect) / 2f + StartX;
-                                        float leftX = (newGrWidth + spacingOffect) * (float)k + plateSpaceWidth + rowShift + placeWideSpace;
-                                        float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(i - 1) / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect;
-                                        float topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                        float topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                        float rightX = (float)((double)leftX + (double)newGrWidth);
+                                        float leftX = (newGrWidth + spacingOffect) * k + plateSpaceWidth + rowShift + placeWideSpace;
+                                        float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (i - 1) / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect;
+                                        float topX = (float)((double)leftX + newGrWidth / 2.0);
+                                        float topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                        float rightX = (float)((double)leftX + newGrWidth);
                                         float rightY = leftY;
                                         float bottomX = topX;
-                                        float bottomY = (float)((double)topY + (double)newGrHeigh);
+                                        float bottomY = (float)((double)topY + newGrHeigh);
                                         new PointF(leftX, leftY);
                                         new PointF(topX, topY);
                                         new PointF(rightX, rightY);
@@ -180,7 +180,7 @@ namespace PlateStatusCore.SVGLogic
                                             {
                                                 if (isIgnore && isIgnoreDisplay)
                                                 {
-                                                    if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                    if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                     {
                                                         NewCol++;
                                                         graphicNum++;
@@ -203,19 +203,19 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                             }
                                         }
-                                        else if ((double)bottomY <= (double)plateHeight + (double)StartY - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                        else if ((double)bottomY <= plateHeight + (double)StartY - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth)
                                         {
-                                            if ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                            if ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)
                                             {
-                                                if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                                if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
                                                 {
-                                                    if ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)plateHeight + (double)StartY - (double)skipLength)
+                                                    if ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= plateHeight + (double)StartY - skipLength)
                                                     {
-                                                        if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)plateHeight + (double)StartY - (double)skipLength)
+                                                        if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= plateHeight + (double)StartY - skipLength)
                                                         {
                                                             if (isIgnore && isIgnoreDisplay)
                                                             {
-                                                                if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                                if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                                 {
                                                                     NewCol++;
                                                                     graphicNum++;
@@ -249,21 +249,21 @@ namespace PlateStatusCore.SVGLogic
                         }
                         rowCount = (int)Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect)));
                         colCount = (int)Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect)));
-                        placeHeghtSpace = (plateHeight - 2f * plateSpaceHeight - (newGrHeigh + SpacingHeightOffect) * (float)rowCount + spacingHeightOffect) / 2f;
-                        placeWideSpace = (plateWidth - 2f * plateSpaceWidth - (newGrWidth + spacingOffect) * (float)colCount + spacingOffect) / 2f;
+                        placeHeghtSpace = (plateHeight - 2f * plateSpaceHeight - (newGrHeigh + SpacingHeightOffect) * rowCount + spacingHeightOffect) / 2f;
+                        placeWideSpace = (plateWidth - 2f * plateSpaceWidth - (newGrWidth + spacingOffect) * colCount + spacingOffect) / 2f;
                         for (int l = 0; l < rowCount; l++)
                         {
                             NewCol = 0;
                             for (int m = 0; m < colCount; m++)
                             {
-                                float leftX = (newGrWidth + spacingOffect) * (float)m + StartX + placeWideSpace + plateSpaceWidth;
-                                float leftY = (newGrHeigh + spacingHeightOffect) * (float)l + plateSpaceHeight + placeHeghtSpace + StartY + newGrHeigh / 2f;
-                                float topX = (newGrWidth + spacingOffect) * (float)m + newGrWidth / 2f + placeWideSpace + StartX + plateSpaceWidth;
-                                float topY = (newGrHeigh + spacingHeightOffect) * (float)l + StartY + placeHeghtSpace + plateSpaceHeight;
-                                float rightX = (newGrWidth + spacingOffect) * (float)m + plateSpaceWidth + placeWideSpace + StartX + newGrWidth;
+                                float leftX = (newGrWidth + spacingOffect) * m + StartX + placeWideSpace + plateSpaceWidth;
+                                float leftY = (newGrHeigh + spacingHeightOffect) * l + plateSpaceHeight + placeHeghtSpace + StartY + newGrHeigh / 2f;
+                                float topX = (newGrWidth + spacingOffect) * m + newGrWidth / 2f + placeWideSpace + StartX + plateSpaceWidth;
+                                float topY = (newGrHeigh + spacingHeightOffect) * l + StartY + placeHeghtSpace + plateSpaceHeight;
+                                float rightX = (newGrWidth + spacingOffect) * m + plateSpaceWidth + placeWideSpace + StartX + newGrWidth;
                                 float rightY = leftY;
                                 float bottomX = topX;
-                                float bottomY = (newGrHeigh + spacingHeightOffect) * (float)l + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
+                                float bottomY = (newGrHeigh + spacingHeightOffect) * l + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
                                 new PointF(leftX, leftY);
                                 new PointF(topX, topY);
                                 new PointF(rightX, rightY);
@@ -279,9 +279,9 @@ namespace PlateStatusCore.SVGLogic
                                     {
                                         if (isIgnore && isIgnoreDisplay)
                                         {
-                                            if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                            if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                             {
-                                                if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight)
+                                                if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight)
                                                 {
                                                     NewCol++;
                                                 }
@@ -305,21 +305,21 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                     }
                                 }
-                                else if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                else if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth)
                                 {
-                                    if ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                    if ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)
                                     {
-                                        if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                        if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
                                         {
-                                            if ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                            if ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                             {
-                                                if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                 {
                                                     if (isIgnore && isIgnoreDisplay)
                                                     {
-                                                        if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                        if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                         {
-                                                            if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight)
+                                                            if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight)
                                                             {
                                                                 NewCol++;
                                                             }
@@ -355,7 +355,7 @@ namespace PlateStatusCore.SVGLogic
                     {
                         newGrWidth = (float)(diameter * Math.Sin(0.61086523819801535));
                         newGrHeigh = diameter;
-                        newSpacingHeightOffect = (float)((double)spacingHeightOffect / Math.Sin(0.61086523819801535));
+                        newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(0.61086523819801535));
                         rowCount = (int)Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect)));
                         colCount = (int)Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect)));
                         for (int row = 0; row < rowCount; row++)
@@ -363,36 +363,36 @@ namespace PlateStatusCore.SVGLogic
                             NewCol = 0;
                             for (int col = 0; col < colCount; col++)
                             {
-                                float firstX = (newGrWidth + spacingOffect) * (float)col + StartX + plateSpaceWidth;
-                                float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * (float)row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
-                                float secondX = (float)((newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
-                                float secondY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
+                                float firstX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
+                                float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
+                                float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
+                                float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                                 float thirdX = secondX;
-                                float thirdY = (float)((double)secondY + (double)newGrHeigh);
+                                float thirdY = (float)((double)secondY + newGrHeigh);
                                 float fourthX = firstX;
-                                float fourthY = (float)((double)firstY + (double)diameter);
+                                float fourthY = (float)((double)firstY + diameter);
                                 new PointF(firstX, firstY);
                                 new PointF(secondX, secondY);
                                 new PointF(thirdX, thirdY);
                                 new PointF(fourthX, fourthY);
                                 new PointF(firstX, firstY);
-                                if ((double)fourthY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight)
+                                if ((double)fourthY <= StartY + (double)plateHeight - plateSpaceHeight)
                                 {
-                                    if ((double)firstX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
+                                    if ((double)firstX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength)
                                     {
-                                        if ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
+                                        if ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength)
                                         {
-                                            if ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                            if ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
                                             {
-                                                if ((double)thirdX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                if ((double)thirdX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
                                                 {
                                                     if (isIgnore && isIgnoreDisplay)
                                                     {
-                                                        if ((double)thirdX <= (double)iP1x || firstX >= iP2x || fourthY <= iP1y || secondY >= iP3y)
+                                                        if ((double)thirdX <= iP1x || firstX >= iP2x || fourthY <= iP1y || secondY >= iP3y)
                                                         {
                                                             graphicNum++;
                                                             NewCol++;
-                                                            centerX.Add((float)((double)firstX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                                            centerX.Add((float)((double)firstX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
                                                             centerY.Add(firstY / ratioHeight - (Height - plateHeight) / 2f);
                                                             offsetX.Add(0f);
                                                             offsetY.Add(0f);
@@ -403,7 +403,7 @@ namespace PlateStatusCore.SVGLogic
                                                     {
                                                         graphicNum++;
                                                         NewCol++;
-                                                        centerX.Add((float)((double)firstX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                                        centerX.Add((float)((double)firstX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
                                                         centerY.Add(firstY / ratioHeight - (Height - plateHeight) / 2f);
                                                         offsetX.Add(0f);
                                                         offsetY.Add(0f);
@@ -423,7 +423,7 @@ namespace PlateStatusCore.SVGLogic
                     {
                         newGrWidth = diameter;
                         newGrHeigh = (float)(diameter * Math.Sin(0.61086523819801535));
-                        newSpacingOffect = (float)((double)spacingOffect / Math.Sin(0.61086523819801535));
+                        newSpacingOffect = (float)(spacingOffect / Math.Sin(0.61086523819801535));
                         newSpacingHeightOffect = spacingHeightOffect;
                         rowCount = (int)Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect)));
                         colCount = (int)Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + newSpacingOffect)));
@@ -432,37 +432,37 @@ namespace PlateStatusCore.SVGLogic
                             NewCol = 0;
                             for (int col = 0; col < colCount; col++)
                             {
-                                float firstX = (float)((newGrWidth + newSpacingOffect) * (float)col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
-                                float firstY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
-                                float secondX = (float)((double)firstX + (double)newGrWidth);
-                                float secondY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
+                                float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
+                                float firstY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
+                                float secondX = (float)((double)firstX + newGrWidth);
+                                float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                                 float thirdX = (float)((double)secondX - diameter * Math.Sin(0.9599310885968813));
-                                float thirdY = (float)((double)secondY + (double)newGrHeigh);
-                                float fourthX = (newGrWidth + newSpacingOffect) * (float)col + StartX + plateSpaceWidth;
+                                float thirdY = (float)((double)secondY + newGrHeigh);
+                                float fourthX = (newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth;
                                 float fourthY = thirdY;
                                 new PointF(firstX, firstY);
                                 new PointF(secondX, secondY);
                                 new PointF(thirdX, thirdY);
                                 new PointF(fourthX, fourthY);
                                 new PointF(firstX, firstY);
-                                if ((double)secondX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                if ((double)secondX <= StartX + (double)plateWidth - plateSpaceWidth)
                                 {
-                                    if ((double)fourthX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
+                                    if ((double)fourthX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength)
                                     {
-                                        if ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
+                                        if ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength)
                                         {
-                                            if ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                            if ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
                                             {
-                                                if ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                if ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
                                                 {
                                                     if (isIgnore && isIgnoreDisplay)
                                                     {
-                                                        if ((double)secondX <= (double)iP1x || fourthX >= iP2x || fourthY <= iP1y || secondY >= iP3y)
+                                                        if ((double)secondX <= iP1x || fourthX >= iP2x || fourthY <= iP1y || secondY >= iP3y)
                                                         {
                                                             graphicNum++;
                                                             NewCol++;
-                                                            centerX.Add((float)((double)fourthX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
-                                                            centerY.Add((float)((double)firstY + (double)newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
+                                                            centerX.Add((float)((double)fourthX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                                            centerY.Add((float)((double)firstY + newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
                                                             offsetX.Add(0f);
                                                             offsetY.Add(0f);
                                                             isrotateList.Add(0f);
@@ -472,8 +472,8 @@ namespace PlateStatusCore.SVGLogic
                                                     {
                                                         graphicNum++;
                                                         NewCol++;
-                                                        centerX.Add((float)((double)fourthX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
-                                                        centerY.Add((float)((double)firstY + (double)newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
+                                                        centerX.Add((float)((double)fourthX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                                        centerY.Add((float)((double)firstY + newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
                                                         offsetX.Add(0f);
                                                         offsetY.Add(0f);
                                                         isrotateList.Add(0f);
@@ -507,11 +507,11 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 for (int col = 0; col < colCount; col++)
                                 {
-                                    float leftX = (newGrWidth + spacingOffect) * (float)col + StartX + plateSpaceWidth;
-                                    float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)row / 2f + StartY + plateSpaceHeight + newGrHeigh / 2f;
-                                    float topX = (newGrWidth + spacingOffect) * (float)col + newGrWidth / 2f + StartX + plateSpaceWidth;
-                                    float topY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)row / 2f + StartY + plateSpaceHeight;
-                                    float rightX = (newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + StartX + newGrWidth;
+                                    float leftX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
+                                    float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * row / 2f + StartY + plateSpaceHeight + newGrHeigh / 2f;
+                                    float topX = (newGrWidth + spacingOffect) * col + newGrWidth / 2f + StartX + plateSpaceWidth;
+                                    float topY = (newGrHeigh + 2f * newSpacingHeightOffect) * row / 2f + StartY + plateSpaceHeight;
+                                    float rightX = (newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + newGrWidth;
                                     float rightY = leftY;
                                     float bottomX = topX;
                                     float bottomY = topY + newGrHeigh;
@@ -520,19 +520,19 @@ namespace PlateStatusCore.SVGLogic
                                     new PointF(rightX, rightY);
                                     new PointF(bottomX, bottomY);
                                     new PointF(leftX, leftY);
-                                    if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                    if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth)
                                     {
-                                        if ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                        if ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)
                                         {
-                                            if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                            if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
                                             {
-                                                if ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                if ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                 {
-                                                    if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                    if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                     {
                                                         if (isIgnore && isIgnoreDisplay)
                                                         {
-                                                            if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                            if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                             {
                                                                 NewCol++;
                                                                 graphicNum++;
@@ -566,32 +566,32 @@ namespace PlateStatusCore.SVGLogic
                                 for (int col = 0; col < colCount; col++)
                                 {
                                     float rowShift = (newGrWidth + spacingOffect) / 2f + StartX;
-                                    float leftX = (newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + rowShift;
-                                    float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(row - 1) / 2f + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect;
-                                    float topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                    float topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                    float rightX = (float)((double)leftX + (double)newGrWidth);
+                                    float leftX = (newGrWidth + spacingOffect) * col + plateSpaceWidth + rowShift;
+                                    float leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (row - 1) / 2f + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect;
+                                    float topX = (float)((double)leftX + newGrWidth / 2.0);
+                                    float topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                    float rightX = (float)((double)leftX + newGrWidth);
                                     float rightY = leftY;
                                     float bottomX = topX;
-                                    float bottomY = (float)((double)topY + (double)newGrHeigh);
+                                    float bottomY = (float)((double)topY + newGrHeigh);
                                     new PointF(leftX, leftY);
                                     new PointF(topX, topY);
                                     new PointF(rightX, rightY);
                                     new PointF(bottomX, bottomY);
                                     new PointF(leftX, leftY);
-                                    if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth)
+                                    if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth)
                                     {
-                                        if ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                        if ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)
                                         {
-                                            if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
+                                            if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
                                             {
-                                                if ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                if ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                 {
-                                                    if ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
+                                                    if ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
                                                     {
                                                         if (isIgnore && isIgnoreDisplay)
                                                         {
-                                                            if ((double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
+                                                            if ((double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y)
                                                             {
                                                                 NewCol++;
                                                                 graphicNum++;

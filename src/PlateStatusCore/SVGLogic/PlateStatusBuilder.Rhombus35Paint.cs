@@ -48,22 +48,22 @@ namespace PlateStatusCore.SVGLogic
                                 float leftX, leftY, topX, topY, rightX, bottomY;
                                 if (i % 2 == 0)
                                 {
-                                    leftX = (newGrWidth + spacingOffect) * (float)j + StartX + placeWideSpace + plateSpaceWidth;
-                                    leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh / 2f;
-                                    topX = (newGrWidth + spacingOffect) * (float)j + newGrWidth / 2f + StartX + placeWideSpace + plateSpaceWidth;
-                                    topY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
-                                    rightX = (newGrWidth + spacingOffect) * (float)j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth;
-                                    bottomY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)i / 2f + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
+                                    leftX = (newGrWidth + spacingOffect) * j + StartX + placeWideSpace + plateSpaceWidth;
+                                    leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh / 2f;
+                                    topX = (newGrWidth + spacingOffect) * j + newGrWidth / 2f + StartX + placeWideSpace + plateSpaceWidth;
+                                    topY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
+                                    rightX = (newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth;
+                                    bottomY = (newGrHeigh + 2f * newSpacingHeightOffect) * i / 2f + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
                                 }
                                 else
                                 {
                                     float rowShift = (newGrWidth + spacingOffect) / 2f + StartX;
-                                    leftX = (newGrWidth + spacingOffect) * (float)j + plateSpaceWidth + rowShift + placeWideSpace;
-                                    leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(i - 1) / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect;
-                                    topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                    topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                    rightX = (float)((double)leftX + (double)newGrWidth);
-                                    bottomY = (float)((double)topY + (double)newGrHeigh);
+                                    leftX = (newGrWidth + spacingOffect) * j + plateSpaceWidth + rowShift + placeWideSpace;
+                                    leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (i - 1) / 2f + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect;
+                                    topX = (float)((double)leftX + newGrWidth / 2.0);
+                                    topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                    rightX = (float)((double)leftX + newGrWidth);
+                                    bottomY = (float)((double)topY + newGrHeigh);
                                 }
                                 float rightY = leftY;
                                 float bottomX = topX;
@@ -76,13 +76,13 @@ namespace PlateStatusCore.SVGLogic
                                 C4In = (StartX + PlateWidth / 2f - bottomX) * (StartX + PlateWidth / 2f - bottomX) + (StartY + PlateHeight / 2f - bottomY) * (StartY + PlateHeight / 2f - bottomY) < (PlateWidth / 2f - plateSpaceWidth) * (PlateWidth / 2f - plateSpaceWidth);
                                 bool inPlate = PlateisCircle
                                     ? C1In && C2In && C3In && C4In
-                                    : (double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth//板孔范围
-                                      && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)//跳孔区之外
-                                      && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
-                                      && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                      && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength);
+                                    : (double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth//板孔范围
+                                      && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)//跳孔区之外
+                                      && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
+                                      && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
+                                      && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength);
                                 //不建胶区域之外
-                                if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
+                                if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
                                 {
                                     using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                     {
@@ -116,14 +116,14 @@ namespace PlateStatusCore.SVGLogic
                         for (int m = 0; m < colCount; m++)
                         {
                             // 计算菱形的四个点的坐标
-                            float leftX = (newGrWidth + spacingOffect) * (float)m + StartX + placeWideSpace + plateSpaceWidth;
-                            float leftY = (newGrHeigh + spacingHeightOffect) * (float)l + plateSpaceHeight + placeHeghtSpace + StartY + newGrHeigh / 2f;
-                            float topX = (newGrWidth + spacingOffect) * (float)m + newGrWidth / 2f + placeWideSpace + StartX + plateSpaceWidth;
-                            float topY = (newGrHeigh + spacingHeightOffect) * (float)l + StartY + placeHeghtSpace + plateSpaceHeight;
-                            float rightX = (newGrWidth + spacingOffect) * (float)m + plateSpaceWidth + placeWideSpace + StartX + newGrWidth;
+                            float leftX = (newGrWidth + spacingOffect) * m + StartX + placeWideSpace + plateSpaceWidth;
+                            float leftY = (newGrHeigh + spacingHeightOffect) * l + plateSpaceHeight + placeHeghtSpace + StartY + newGrHeigh / 2f;
+                            float topX = (newGrWidth + spacingOffect) * m + newGrWidth / 2f + placeWideSpace + StartX + plateSpaceWidth;
+                            float topY = (newGrHeigh + spacingHeightOffect) * l + StartY + placeHeghtSpace + plateSpaceHeight;
+                            float rightX = (newGrWidth + spacingOffect) * m + plateSpaceWidth + placeWideSpace + StartX + newGrWidth;
                             float rightY = leftY;
                             float bottomX = topX;
-                            float bottomY = (newGrHeigh + spacingHeightOffect) * (float)l + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
+                            float bottomY = (newGrHeigh + spacingHeightOffect) * l + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh;
 
                             // 创建菱形的点数组
                             PointF[] curvePoints = { new PointF(leftX, leftY), new PointF(topX, topY), new PointF(rightX, rightY), new PointF(bottomX, bottomY), new PointF(leftX, leftY) };
@@ -133,13 +133,13 @@ namespace PlateStatusCore.SVGLogic
                             C4In = (StartX + PlateWidth / 2f - bottomX) * (StartX + PlateWidth / 2f - bottomX) + (StartY + PlateHeight / 2f - bottomY) * (StartY + PlateHeight / 2f - bottomY) < (PlateWidth / 2f - plateSpaceWidth) * (PlateWidth / 2f - plateSpaceWidth);
                             bool inPlate = PlateisCircle
                                 ? C1In && C2In && C3In && C4In
-                                : (double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth//板孔范围
-                                  && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)//跳孔区之外
-                                  && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
-                                  && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                  && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength);
+                                : (double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth//板孔范围
+                                  && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)//跳孔区之外
+                                  && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
+                                  && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
+                                  && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength);
                             //不建胶区域之外
-                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
+                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -171,24 +171,24 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标（两条边竖直）
-                            float firstX = (newGrWidth + spacingOffect) * (float)col + StartX + plateSpaceWidth;
-                            float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * (float)row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
-                            float secondX = (float)((newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
-                            float secondY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
+                            float firstX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
+                            float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
+                            float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
+                            float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                             float thirdX = secondX;
-                            float thirdY = (float)((double)secondY + (double)newGrHeigh);
+                            float thirdY = (float)((double)secondY + newGrHeigh);
                             float fourthX = firstX;
-                            float fourthY = (float)((double)firstY + (double)diameter);
+                            float fourthY = (float)((double)firstY + diameter);
 
                             // 创建菱形的点数组
                             PointF[] curvePoints = { new PointF(firstX, firstY), new PointF(secondX, secondY), new PointF(thirdX, thirdY), new PointF(fourthX, fourthY), new PointF(firstX, firstY) };
-                            bool inPlate = (double)fourthY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight//板孔范围
-                                && ((double)firstX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)//跳孔区之外
-                                && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
-                                && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && ((double)thirdX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength);
+                            bool inPlate = (double)fourthY <= StartY + (double)plateHeight - plateSpaceHeight//板孔范围
+                                && ((double)firstX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength)//跳孔区之外
+                                && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength)
+                                && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
+                                && ((double)thirdX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength);
                             //不建胶区域之外
-                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)thirdX <= (double)iP1x || firstX >= iP2x || fourthY <= iP1y || secondY >= iP3y))
+                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)thirdX <= iP1x || firstX >= iP2x || fourthY <= iP1y || secondY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -202,7 +202,7 @@ namespace PlateStatusCore.SVGLogic
                                 index++;
                                 numIndex++;
                                 graphicNum++;
-                                centerX.Add((float)((double)firstX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                centerX.Add((float)((double)firstX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
                                 centerY.Add(firstY / ratioHeight - (Height - plateHeight) / 2f);
 
                                 offsetX.Add(0f);
@@ -220,24 +220,24 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标（两条边水平）
-                            float firstX = (float)((newGrWidth + newSpacingOffect) * (float)col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
-                            float firstY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
-                            float secondX = (float)((double)firstX + (double)newGrWidth);
-                            float secondY = (newGrHeigh + newSpacingHeightOffect) * (float)row + StartY + plateSpaceHeight;
+                            float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
+                            float firstY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
+                            float secondX = (float)((double)firstX + newGrWidth);
+                            float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                             float thirdX = (float)((double)secondX - diameter * Math.Sin(0.9599310885968813));
-                            float thirdY = (float)((double)secondY + (double)newGrHeigh);
-                            float fourthX = (newGrWidth + newSpacingOffect) * (float)col + StartX + plateSpaceWidth;
+                            float thirdY = (float)((double)secondY + newGrHeigh);
+                            float fourthX = (newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth;
                             float fourthY = thirdY;
 
                             // 创建菱形的点数组
                             PointF[] curvePoints = { new PointF(firstX, firstY), new PointF(secondX, secondY), new PointF(thirdX, thirdY), new PointF(fourthX, fourthY), new PointF(firstX, firstY) };
-                            bool inPlate = (double)secondX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth//板孔范围
-                                && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)//跳孔区之外
-                                && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength)
-                                && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength);
+                            bool inPlate = (double)secondX <= StartX + (double)plateWidth - plateSpaceWidth//板孔范围
+                                && ((double)fourthX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength)//跳孔区之外
+                                && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength)
+                                && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
+                                && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength);
                             //不建胶区域之外
-                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)secondX <= (double)iP1x || fourthX >= iP2x || fourthY <= iP1y || secondY >= iP3y))
+                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)secondX <= iP1x || fourthX >= iP2x || fourthY <= iP1y || secondY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -251,8 +251,8 @@ namespace PlateStatusCore.SVGLogic
                                 index++;
                                 numIndex++;
                                 graphicNum++;
-                                centerX.Add((float)((double)fourthX + (double)newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
-                                centerY.Add((float)((double)firstY + (double)newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
+                                centerX.Add((float)((double)fourthX + newGrWidth / 2.0) / ratioWidth - (Width - plateWidth) / 2f);
+                                centerY.Add((float)((double)firstY + newGrHeigh / 2.0) / ratioHeight - (Height - plateHeight) / 2f);
 
                                 offsetX.Add(0f);
                                 offsetY.Add(0f);
@@ -272,35 +272,35 @@ namespace PlateStatusCore.SVGLogic
                             float leftX, leftY, topX, topY, rightX, bottomY;
                             if (row % 2 == 0)
                             {
-                                leftX = (newGrWidth + spacingOffect) * (float)col + StartX + plateSpaceWidth;
-                                leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)row / 2f + StartY + plateSpaceHeight + newGrHeigh / 2f;
-                                topX = (newGrWidth + spacingOffect) * (float)col + newGrWidth / 2f + StartX + plateSpaceWidth;
-                                topY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)row / 2f + StartY + plateSpaceHeight;
-                                rightX = (newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + StartX + newGrWidth;
+                                leftX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
+                                leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * row / 2f + StartY + plateSpaceHeight + newGrHeigh / 2f;
+                                topX = (newGrWidth + spacingOffect) * col + newGrWidth / 2f + StartX + plateSpaceWidth;
+                                topY = (newGrHeigh + 2f * newSpacingHeightOffect) * row / 2f + StartY + plateSpaceHeight;
+                                rightX = (newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + newGrWidth;
                                 bottomY = topY + newGrHeigh;
                             }
                             else
                             {
                                 float rowShift = (newGrWidth + spacingOffect) / 2f + StartX;
-                                leftX = (newGrWidth + spacingOffect) * (float)col + plateSpaceWidth + rowShift;
-                                leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(row - 1) / 2f + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect;
-                                topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                rightX = (float)((double)leftX + (double)newGrWidth);
-                                bottomY = (float)((double)topY + (double)newGrHeigh);
+                                leftX = (newGrWidth + spacingOffect) * col + plateSpaceWidth + rowShift;
+                                leftY = (newGrHeigh + 2f * newSpacingHeightOffect) * (row - 1) / 2f + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect;
+                                topX = (float)((double)leftX + newGrWidth / 2.0);
+                                topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                rightX = (float)((double)leftX + newGrWidth);
+                                bottomY = (float)((double)topY + newGrHeigh);
                             }
                             float rightY = leftY;
                             float bottomX = topX;
 
                             // 创建菱形的点数组
                             PointF[] curvePoints = { new PointF(leftX, leftY), new PointF(topX, topY), new PointF(rightX, rightY), new PointF(bottomX, bottomY), new PointF(leftX, leftY) };
-                            bool inPlate = (double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth//板孔范围
-                                && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)//跳孔区之外
-                                && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength)
-                                && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength);
+                            bool inPlate = (double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth//板孔范围
+                                && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength)//跳孔区之外
+                                && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength)
+                                && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
+                                && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength);
                             //不建胶区域之外
-                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
+                            if (inPlate && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || leftX >= iP2x || bottomY <= iP1y || topY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {

@@ -8,22 +8,22 @@ namespace PlateStatusCore.SVGLogic
     {
         private void GetArrowInfoRhombus55()
         {
-            GrHeight = (float)(2.0 * (double)diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
-            GrWidth = (float)(2.0 * (double)diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
+            GrHeight = (float)(2.0 * diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
+            GrWidth = (float)(2.0 * diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
             switch (rotateAngle)
             {
                 case AngleStyle.Angle0:
                     {
-                        newGrHeigh = (float)(2.0 * (double)diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
-                        newGrWidth = (float)(2.0 * (double)diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
-                        newSpacingHeightOffect = (float)((double)spacingHeightOffect * Math.Sin(55.0 / 2.0 * Math.PI / 180.0)) + (spacingHeightOffect * (float)Math.Sin(250.0 / 4.0 * Math.PI / 180.0) - spacingOffect / 2f) * (float)Math.Tan(250.0 / 4.0 * Math.PI / 180.0);
+                        newGrHeigh = (float)(2.0 * diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
+                        newGrWidth = (float)(2.0 * diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
+                        newSpacingHeightOffect = (float)(spacingHeightOffect * Math.Sin(55.0 / 2.0 * Math.PI / 180.0)) + (spacingHeightOffect * (float)Math.Sin(250.0 / 4.0 * Math.PI / 180.0) - spacingOffect / 2f) * (float)Math.Tan(250.0 / 4.0 * Math.PI / 180.0);
                         if (isCrissCross)
                         {
                             rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + 2f * newSpacingHeightOffect) * 2f);
-                            colCount = (int)Math.Floor((plateWidth - 2.0 * (double)plateSpaceWidth) / (double)(newGrWidth + spacingOffect)) + 1;
-                            float fullHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
-                            float reducedHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 2) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
-                            float evenHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (float)(rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
+                            colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + spacingOffect)) + 1;
+                            float fullHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
+                            float reducedHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 2) + plateSpaceHeight + newGrHeigh + newSpacingHeightOffect + newGrHeigh / 2f;
+                            float evenHeight = (newGrHeigh + 2f * newSpacingHeightOffect) * (rowCount / 2 - 1) + plateSpaceHeight + newGrHeigh;
                             if (fullHeight < plateHeight - plateSpaceHeight)
                             {
                                 placeHeghtSpace = (plateHeight - plateSpaceHeight - fullHeight) / 2f;
@@ -36,9 +36,9 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 placeHeghtSpace = (plateHeight - plateSpaceHeight - reducedHeight) / 2f;
                             }
-                            float fullWidth = (float)((double)(newGrWidth + spacingOffect) * (double)(colCount - 2)) + plateSpaceWidth + ((float)((double)(newGrWidth * 2f) + (double)spacingOffect) / 2f - newGrWidth / 2f + (float)newGrWidth);
-                            float evenWidth = (float)((double)(newGrWidth + spacingOffect) * (double)(colCount - 2)) + plateSpaceWidth + (float)newGrWidth;
-                            float reducedWidth = (float)((double)(newGrWidth + spacingOffect) * (double)(colCount - 3)) + plateSpaceWidth + ((float)((double)(newGrWidth * 2f) + (double)spacingOffect) / 2f - newGrWidth / 2f + (float)newGrWidth);
+                            float fullWidth = (float)((double)(newGrWidth + spacingOffect) * (colCount - 2)) + plateSpaceWidth + ((float)((double)(newGrWidth * 2f) + spacingOffect) / 2f - newGrWidth / 2f + newGrWidth);
+                            float evenWidth = (float)((double)(newGrWidth + spacingOffect) * (colCount - 2)) + plateSpaceWidth + newGrWidth;
+                            float reducedWidth = (float)((double)(newGrWidth + spacingOffect) * (colCount - 3)) + plateSpaceWidth + ((float)((double)(newGrWidth * 2f) + spacingOffect) / 2f - newGrWidth / 2f + newGrWidth);
                             if (fullWidth < plateWidth - plateSpaceWidth)
                             {
                                 placeWideSpace = (plateWidth - plateSpaceWidth - fullWidth) / 2f;
@@ -58,25 +58,25 @@ namespace PlateStatusCore.SVGLogic
                                 {
                                     for (int j = 0; j < colCount; j++)
                                     {
-                                        float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                        float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)(newGrHeigh / 2f));
-                                        float topX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)(newGrWidth / 2f) + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                        float topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight);
-                                        float rightX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)plateSpaceWidth + (double)StartX + (double)placeWideSpace + (double)newGrWidth);
+                                        float leftX = (float)((double)(newGrWidth + spacingOffect) * j + StartX + placeWideSpace + plateSpaceWidth);
+                                        float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight + (double)(newGrHeigh / 2f));
+                                        float topX = (float)((double)(newGrWidth + spacingOffect) * j + (double)(newGrWidth / 2f) + StartX + placeWideSpace + plateSpaceWidth);
+                                        float topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight);
+                                        float rightX = (float)((double)(newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth);
                                         float rightY = leftY;
                                         float bottomX = topX;
-                                        float bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)newGrHeigh);
-                                        C1In = ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C2In = ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C3In = ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C4In = ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
+                                        float bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh);
+                                        C1In = (StartX + (double)PlateWidth / 2.0 - (double)leftX) * (StartX + (double)PlateWidth / 2.0 - (double)leftX) + (StartY + (double)PlateHeight / 2.0 - (double)leftY) * (StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C2In = (StartX + (double)PlateWidth / 2.0 - (double)topX) * (StartX + (double)PlateWidth / 2.0 - (double)topX) + (StartY + (double)PlateHeight / 2.0 - (double)topY) * (StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C3In = (StartX + (double)PlateWidth / 2.0 - (double)rightX) * (StartX + (double)PlateWidth / 2.0 - (double)rightX) + (StartY + (double)PlateHeight / 2.0 - (double)rightY) * (StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C4In = (StartX + (double)PlateWidth / 2.0 - (double)bottomX) * (StartX + (double)PlateWidth / 2.0 - (double)bottomX) + (StartY + (double)PlateHeight / 2.0 - (double)bottomY) * (StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
                                         if (PlateisCircle)
                                         {
                                             if (C1In && C2In && C3In && C4In)
                                             {
                                                 if (isIgnore && isIgnoreDisplay)
                                                 {
-                                                    if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                                    if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                                     {
                                                         NewCol++;
                                                         graphicNum++;
@@ -99,11 +99,11 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                             }
                                         }
-                                        else if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                                        else if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength))
                                         {
                                             if (isIgnore && isIgnoreDisplay)
                                             {
-                                                if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                                if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                                 {
                                                     NewCol++;
                                                     graphicNum++;
@@ -132,26 +132,26 @@ namespace PlateStatusCore.SVGLogic
                                 {
                                     for (int k = 0; k < colCount; k++)
                                     {
-                                        float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + (double)StartX);
-                                        float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)k + (double)plateSpaceWidth + (double)rowOffsetX + (double)placeWideSpace);
-                                        float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)(i - 1) / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)placeHeghtSpace + (double)newGrHeigh + (double)newSpacingHeightOffect);
-                                        float topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                        float topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                        float rightX = (float)((double)leftX + (double)newGrWidth);
+                                        float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + StartX);
+                                        float leftX = (float)((double)(newGrWidth + spacingOffect) * k + plateSpaceWidth + (double)rowOffsetX + placeWideSpace);
+                                        float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (i - 1) / 2.0 + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect);
+                                        float topX = (float)((double)leftX + newGrWidth / 2.0);
+                                        float topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                        float rightX = (float)((double)leftX + newGrWidth);
                                         float rightY = leftY;
                                         float bottomX = topX;
-                                        float bottomY = (float)((double)topY + (double)newGrHeigh);
-                                        C1In = ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C2In = ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C3In = ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                        C4In = ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
+                                        float bottomY = (float)((double)topY + newGrHeigh);
+                                        C1In = (StartX + (double)PlateWidth / 2.0 - (double)leftX) * (StartX + (double)PlateWidth / 2.0 - (double)leftX) + (StartY + (double)PlateHeight / 2.0 - (double)leftY) * (StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C2In = (StartX + (double)PlateWidth / 2.0 - (double)topX) * (StartX + (double)PlateWidth / 2.0 - (double)topX) + (StartY + (double)PlateHeight / 2.0 - (double)topY) * (StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C3In = (StartX + (double)PlateWidth / 2.0 - (double)rightX) * (StartX + (double)PlateWidth / 2.0 - (double)rightX) + (StartY + (double)PlateHeight / 2.0 - (double)rightY) * (StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                        C4In = (StartX + (double)PlateWidth / 2.0 - (double)bottomX) * (StartX + (double)PlateWidth / 2.0 - (double)bottomX) + (StartY + (double)PlateHeight / 2.0 - (double)bottomY) * (StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
                                         if (PlateisCircle)
                                         {
                                             if (C1In && C2In && C3In && C4In)
                                             {
                                                 if (isIgnore && isIgnoreDisplay)
                                                 {
-                                                    if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                                    if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                                     {
                                                         NewCol++;
                                                         graphicNum++;
@@ -174,11 +174,11 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                             }
                                         }
-                                        else if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                                        else if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength))
                                         {
                                             if (isIgnore && isIgnoreDisplay)
                                             {
-                                                if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                                if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                                 {
                                                     NewCol++;
                                                     graphicNum++;
@@ -208,33 +208,33 @@ namespace PlateStatusCore.SVGLogic
                         else
                         {
                             rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect));
-                            colCount = (int)Math.Floor((plateWidth - 2.0 * (double)plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
-                            placeHeghtSpace = (plateHeight - (2f * plateSpaceHeight + (newGrHeigh + SpacingHeightOffect) * (float)rowCount) + SpacingHeightOffect) / 2f;
-                            placeWideSpace = (plateWidth - (2f * plateSpaceWidth + (newGrWidth + spacingOffect) * (float)colCount) + spacingOffect) / 2f;
+                            colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
+                            placeHeghtSpace = (plateHeight - (2f * plateSpaceHeight + (newGrHeigh + SpacingHeightOffect) * rowCount) + SpacingHeightOffect) / 2f;
+                            placeWideSpace = (plateWidth - (2f * plateSpaceWidth + (newGrWidth + spacingOffect) * colCount) + spacingOffect) / 2f;
                             for (int row = 0; row < rowCount; row++)
                             {
                                 NewCol = 0;
                                 for (int col = 0; col < colCount; col++)
                                 {
-                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                    float leftY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight + (double)placeHeghtSpace + (double)(newGrHeigh / 2f));
-                                    float topX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)(newGrWidth / 2f) + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                    float topY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight);
-                                    float rightX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)placeWideSpace + (double)StartX + (double)newGrWidth);
+                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + placeWideSpace + plateSpaceWidth);
+                                    float leftY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + plateSpaceHeight + placeHeghtSpace + (double)(newGrHeigh / 2f));
+                                    float topX = (float)((double)(newGrWidth + spacingOffect) * col + (double)(newGrWidth / 2f) + StartX + placeWideSpace + plateSpaceWidth);
+                                    float topY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + placeHeghtSpace + plateSpaceHeight);
+                                    float rightX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + placeWideSpace + StartX + newGrWidth);
                                     float rightY = leftY;
                                     float bottomX = topX;
-                                    float bottomY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)newGrHeigh);
-                                    C1In = ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                    C2In = ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                    C3In = ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                    C4In = ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
+                                    float bottomY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh);
+                                    C1In = (StartX + (double)PlateWidth / 2.0 - (double)leftX) * (StartX + (double)PlateWidth / 2.0 - (double)leftX) + (StartY + (double)PlateHeight / 2.0 - (double)leftY) * (StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                    C2In = (StartX + (double)PlateWidth / 2.0 - (double)topX) * (StartX + (double)PlateWidth / 2.0 - (double)topX) + (StartY + (double)PlateHeight / 2.0 - (double)topY) * (StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                    C3In = (StartX + (double)PlateWidth / 2.0 - (double)rightX) * (StartX + (double)PlateWidth / 2.0 - (double)rightX) + (StartY + (double)PlateHeight / 2.0 - (double)rightY) * (StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                    C4In = (StartX + (double)PlateWidth / 2.0 - (double)bottomX) * (StartX + (double)PlateWidth / 2.0 - (double)bottomX) + (StartY + (double)PlateHeight / 2.0 - (double)bottomY) * (StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
                                     if (PlateisCircle)
                                     {
                                         if (C1In && C2In && C3In && C4In)
                                         {
                                             if (isIgnore && isIgnoreDisplay)
                                             {
-                                                if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                                if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                                 {
                                                     NewCol++;
                                                     graphicNum++;
@@ -257,11 +257,11 @@ namespace PlateStatusCore.SVGLogic
                                             }
                                         }
                                     }
-                                    else if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                                    else if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength))
                                     {
                                         if (isIgnore && isIgnoreDisplay)
                                         {
-                                            if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                            if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                             {
                                                 NewCol++;
                                                 graphicNum++;
@@ -290,28 +290,28 @@ namespace PlateStatusCore.SVGLogic
                         break;
                     }
                 case AngleStyle.Angle30:
-                    newGrWidth = (float)((double)diameter * Math.Sin(0.95993108859688134));
+                    newGrWidth = (float)(diameter * Math.Sin(0.95993108859688134));
                     newGrHeigh = diameter;
-                    newSpacingHeightOffect = (float)((double)spacingHeightOffect / Math.Sin(0.95993108859688134));
+                    newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(0.95993108859688134));
                     rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect));
-                    colCount = (int)Math.Floor((plateWidth - 2.0 * (double)plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
+                    colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
                     for (int row = 0; row < rowCount; row++)
                     {
                         NewCol = 0;
                         for (int col = 0; col < colCount; col++)
                         {
-                            float firstX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
-                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)plateSpaceHeight + (double)StartY + Math.Sin((float)(70 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float secondX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + Math.Sin((float)(110 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
+                            float firstX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth);
+                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + Math.Sin(70 / 2 * Math.PI / 180.0) * diameter);
+                            float secondX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + Math.Sin(110 / 2 * Math.PI / 180.0) * diameter);
+                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
                             float thirdX = secondX;
                             float fourthX = firstX;
-                            float fourthY = (float)((double)firstY + (double)diameter);
-                            if ((double)fourthY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && ((double)firstX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)thirdX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                            float fourthY = (float)((double)firstY + diameter);
+                            if ((double)fourthY <= StartY + (double)plateHeight - plateSpaceHeight && ((double)firstX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength) && ((double)thirdX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength))
                             {
                                 if (isIgnore && isIgnoreDisplay)
                                 {
-                                    if ((double)thirdX <= (double)iP1x || (double)firstX >= (double)iP2x || (double)fourthY <= (double)iP1y || (double)secondY >= (double)iP3y)
+                                    if ((double)thirdX <= iP1x || (double)firstX >= iP2x || (double)fourthY <= iP1y || (double)secondY >= iP3y)
                                     {
                                         graphicNum++;
                                         NewCol++;
@@ -339,28 +339,28 @@ namespace PlateStatusCore.SVGLogic
                     break;
                 case AngleStyle.Angle60:
                     newGrWidth = diameter;
-                    newGrHeigh = (float)((double)diameter * Math.Sin(0.95993108859688134));
-                    newSpacingOffect = (float)((double)spacingOffect / Math.Sin(0.95993108859688134));
+                    newGrHeigh = (float)(diameter * Math.Sin(0.95993108859688134));
+                    newSpacingOffect = (float)(spacingOffect / Math.Sin(0.95993108859688134));
                     newSpacingHeightOffect = spacingHeightOffect;
                     rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect));
-                    colCount = (int)Math.Floor((plateWidth - 2.0 * (double)plateSpaceWidth) / (double)(newGrWidth + newSpacingOffect));
+                    colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + newSpacingOffect));
                     for (int row = 0; row < rowCount; row++)
                     {
                         NewCol = 0;
                         for (int col = 0; col < colCount; col++)
                         {
-                            float firstX = (float)((double)(newGrWidth + newSpacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + Math.Sin((float)(70 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
-                            float secondX = (float)((double)firstX + (double)newGrWidth);
-                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
-                            float thirdY = (float)((double)secondY + (double)newGrHeigh);
-                            float fourthX = (float)((double)(newGrWidth + newSpacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
+                            float firstX = (float)((double)(newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + Math.Sin(70 / 2 * Math.PI / 180.0) * diameter);
+                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
+                            float secondX = (float)((double)firstX + newGrWidth);
+                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
+                            float thirdY = (float)((double)secondY + newGrHeigh);
+                            float fourthX = (float)((double)(newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth);
                             float fourthY = thirdY;
-                            if ((double)secondX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                            if ((double)secondX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)fourthX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength))
                             {
                                 if (isIgnore && isIgnoreDisplay)
                                 {
-                                    if ((double)secondX <= (double)iP1x || (double)fourthX >= (double)iP2x || (double)fourthY <= (double)iP1y || (double)secondY >= (double)iP3y)
+                                    if ((double)secondX <= iP1x || (double)fourthX >= iP2x || (double)fourthY <= iP1y || (double)secondY >= iP3y)
                                     {
                                         graphicNum++;
                                         NewCol++;
@@ -388,11 +388,11 @@ namespace PlateStatusCore.SVGLogic
                     break;
                 case AngleStyle.Angle120:
                     {
-                        newGrHeigh = (float)(2.0 * (double)diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
-                        newGrWidth = (float)(2.0 * (double)diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
-                        newSpacingHeightOffect = (float)((double)spacingHeightOffect * Math.Sin((90.0 - 55.0 / 2.0) * Math.PI / 180.0)) + (spacingHeightOffect * (float)Math.Sin(55.0 / 2.0 * Math.PI / 180.0) - spacingOffect / 2f) * (float)Math.Tan((90.0 - 250.0 / 4.0) * Math.PI / 180.0);
+                        newGrHeigh = (float)(2.0 * diameter * Math.Sin(55.0 / 2.0 * Math.PI / 180.0));
+                        newGrWidth = (float)(2.0 * diameter * Math.Sin(250.0 / 4.0 * Math.PI / 180.0));
+                        newSpacingHeightOffect = (float)(spacingHeightOffect * Math.Sin((90.0 - 55.0 / 2.0) * Math.PI / 180.0)) + (spacingHeightOffect * (float)Math.Sin(55.0 / 2.0 * Math.PI / 180.0) - spacingOffect / 2f) * (float)Math.Tan((90.0 - 250.0 / 4.0) * Math.PI / 180.0);
                         rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + 2f * newSpacingHeightOffect) * 2f);
-                        colCount = (int)Math.Floor((plateWidth - 2.0 * (double)plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
+                        colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
                         for (int row = 0; row < rowCount; row++)
                         {
                             NewCol = 0;
@@ -400,17 +400,17 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 for (int col = 0; col < colCount; col++)
                                 {
-                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
-                                    float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)StartY + (double)plateSpaceHeight + (double)(newGrHeigh / 2f));
-                                    float topX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)(newGrWidth / 2f) + (double)StartX + (double)plateSpaceWidth);
-                                    float topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)StartY + (double)plateSpaceHeight);
-                                    float rightX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + (double)newGrWidth);
-                                    float bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)newGrHeigh);
-                                    if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth);
+                                    float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + StartY + plateSpaceHeight + (double)(newGrHeigh / 2f));
+                                    float topX = (float)((double)(newGrWidth + spacingOffect) * col + (double)(newGrWidth / 2f) + StartX + plateSpaceWidth);
+                                    float topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + StartY + plateSpaceHeight);
+                                    float rightX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + newGrWidth);
+                                    float bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + plateSpaceHeight + StartY + newGrHeigh);
+                                    if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength))
                                     {
                                         if (isIgnore && isIgnoreDisplay)
                                         {
-                                            if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                            if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                             {
                                                 NewCol++;
                                                 graphicNum++;
@@ -439,18 +439,18 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 for (int col = 0; col < colCount; col++)
                                 {
-                                    float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + (double)StartX);
-                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)rowOffsetX);
-                                    float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)(row - 1) / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)newGrHeigh + (double)newSpacingHeightOffect);
+                                    float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + StartX);
+                                    float leftX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + (double)rowOffsetX);
+                                    float leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (row - 1) / 2.0 + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect);
                                     float topX = leftX + newGrWidth / 2f;
                                     float topY = leftY - newGrHeigh / 2f;
-                                    float rightX = (float)((double)leftX + (double)newGrWidth);
+                                    float rightX = (float)((double)leftX + newGrWidth);
                                     float bottomY = topY + newGrHeigh;
-                                    if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength))
+                                    if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength))
                                     {
                                         if (isIgnore && isIgnoreDisplay)
                                         {
-                                            if ((double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y)
+                                            if ((double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y)
                                             {
                                                 NewCol++;
                                                 graphicNum++;

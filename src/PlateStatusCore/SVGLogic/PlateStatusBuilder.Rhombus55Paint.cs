@@ -48,34 +48,34 @@ namespace PlateStatusCore.SVGLogic
                                 float leftX, leftY, topX, topY, rightX, bottomY;
                                 if (i % 2 == 0)
                                 {
-                                    leftX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                    leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)(newGrHeigh / 2f));
-                                    topX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)(newGrWidth / 2f) + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                                    topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight);
-                                    rightX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)plateSpaceWidth + (double)StartX + (double)placeWideSpace + (double)newGrWidth);
-                                    bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)i / 2.0 + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)newGrHeigh);
+                                    leftX = (float)((double)(newGrWidth + spacingOffect) * j + StartX + placeWideSpace + plateSpaceWidth);
+                                    leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight + (double)(newGrHeigh / 2f));
+                                    topX = (float)((double)(newGrWidth + spacingOffect) * j + (double)(newGrWidth / 2f) + StartX + placeWideSpace + plateSpaceWidth);
+                                    topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight);
+                                    rightX = (float)((double)(newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + newGrWidth);
+                                    bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * i / 2.0 + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh);
                                 }
                                 else
                                 {
-                                    float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + (double)StartX);
-                                    leftX = (float)((double)(newGrWidth + spacingOffect) * (double)j + (double)plateSpaceWidth + (double)rowOffsetX + (double)placeWideSpace);
-                                    leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)(i - 1) / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)placeHeghtSpace + (double)newGrHeigh + (double)newSpacingHeightOffect);
-                                    topX = (float)((double)leftX + (double)newGrWidth / 2.0);
-                                    topY = (float)((double)leftY - (double)newGrHeigh / 2.0);
-                                    rightX = (float)((double)leftX + (double)newGrWidth);
-                                    bottomY = (float)((double)topY + (double)newGrHeigh);
+                                    float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + StartX);
+                                    leftX = (float)((double)(newGrWidth + spacingOffect) * j + plateSpaceWidth + (double)rowOffsetX + placeWideSpace);
+                                    leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (i - 1) / 2.0 + plateSpaceHeight + StartY + placeHeghtSpace + newGrHeigh + newSpacingHeightOffect);
+                                    topX = (float)((double)leftX + newGrWidth / 2.0);
+                                    topY = (float)((double)leftY - newGrHeigh / 2.0);
+                                    rightX = (float)((double)leftX + newGrWidth);
+                                    bottomY = (float)((double)topY + newGrHeigh);
                                 }
                                 float rightY = leftY;
                                 float bottomX = topX;
                                 PointF[] pts = { new PointF(leftX, leftY), new PointF(topX, topY), new PointF(rightX, rightY), new PointF(bottomX, bottomY), new PointF(leftX, leftY) };
-                                C1In = ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                C2In = ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                C3In = ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                                C4In = ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
+                                C1In = (StartX + (double)PlateWidth / 2.0 - (double)leftX) * (StartX + (double)PlateWidth / 2.0 - (double)leftX) + (StartY + (double)PlateHeight / 2.0 - (double)leftY) * (StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                C2In = (StartX + (double)PlateWidth / 2.0 - (double)topX) * (StartX + (double)PlateWidth / 2.0 - (double)topX) + (StartY + (double)PlateHeight / 2.0 - (double)topY) * (StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                C3In = (StartX + (double)PlateWidth / 2.0 - (double)rightX) * (StartX + (double)PlateWidth / 2.0 - (double)rightX) + (StartY + (double)PlateHeight / 2.0 - (double)rightY) * (StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                                C4In = (StartX + (double)PlateWidth / 2.0 - (double)bottomX) * (StartX + (double)PlateWidth / 2.0 - (double)bottomX) + (StartY + (double)PlateHeight / 2.0 - (double)bottomY) * (StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
                                 //圆形板：四个顶点在内圆内；方形板：板孔范围且不在跳空区
-                                bool isInside = PlateisCircle ? (C1In && C2In && C3In && C4In) : ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength));
+                                bool isInside = PlateisCircle ? (C1In && C2In && C3In && C4In) : ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength));
                                 //不建胶区域之外
-                                if (isInside && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y))
+                                if (isInside && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y))
                                 {
                                     using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                     {
@@ -107,23 +107,23 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标
-                            float leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                            float leftY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight + (double)placeHeghtSpace + (double)(newGrHeigh / 2f));
-                            float topX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)(newGrWidth / 2f) + (double)StartX + (double)placeWideSpace + (double)plateSpaceWidth);
-                            float topY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight);
-                            float rightX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)placeWideSpace + (double)StartX + (double)newGrWidth);
+                            float leftX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + placeWideSpace + plateSpaceWidth);
+                            float leftY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + plateSpaceHeight + placeHeghtSpace + (double)(newGrHeigh / 2f));
+                            float topX = (float)((double)(newGrWidth + spacingOffect) * col + (double)(newGrWidth / 2f) + StartX + placeWideSpace + plateSpaceWidth);
+                            float topY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + placeHeghtSpace + plateSpaceHeight);
+                            float rightX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + placeWideSpace + StartX + newGrWidth);
                             float rightY = leftY;
                             float bottomX = topX;
-                            float bottomY = (float)((double)(newGrHeigh + spacingHeightOffect) * (double)row + (double)StartY + (double)placeHeghtSpace + (double)plateSpaceHeight + (double)newGrHeigh);
+                            float bottomY = (float)((double)(newGrHeigh + spacingHeightOffect) * row + StartY + placeHeghtSpace + plateSpaceHeight + newGrHeigh);
                             PointF[] pts = { new PointF(leftX, leftY), new PointF(topX, topY), new PointF(rightX, rightY), new PointF(bottomX, bottomY), new PointF(leftX, leftY) };
-                            C1In = ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)leftX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                            C2In = ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)topX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                            C3In = ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)rightX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
-                            C4In = ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) * ((double)StartX + (double)PlateWidth / 2.0 - (double)bottomX) + ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) * ((double)StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - (double)plateSpaceWidth) * ((double)PlateWidth / 2.0 - (double)plateSpaceWidth);
+                            C1In = (StartX + (double)PlateWidth / 2.0 - (double)leftX) * (StartX + (double)PlateWidth / 2.0 - (double)leftX) + (StartY + (double)PlateHeight / 2.0 - (double)leftY) * (StartY + (double)PlateHeight / 2.0 - (double)leftY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                            C2In = (StartX + (double)PlateWidth / 2.0 - (double)topX) * (StartX + (double)PlateWidth / 2.0 - (double)topX) + (StartY + (double)PlateHeight / 2.0 - (double)topY) * (StartY + (double)PlateHeight / 2.0 - (double)topY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                            C3In = (StartX + (double)PlateWidth / 2.0 - (double)rightX) * (StartX + (double)PlateWidth / 2.0 - (double)rightX) + (StartY + (double)PlateHeight / 2.0 - (double)rightY) * (StartY + (double)PlateHeight / 2.0 - (double)rightY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
+                            C4In = (StartX + (double)PlateWidth / 2.0 - (double)bottomX) * (StartX + (double)PlateWidth / 2.0 - (double)bottomX) + (StartY + (double)PlateHeight / 2.0 - (double)bottomY) * (StartY + (double)PlateHeight / 2.0 - (double)bottomY) < ((double)PlateWidth / 2.0 - plateSpaceWidth) * ((double)PlateWidth / 2.0 - plateSpaceWidth);
                             //圆形板：四个顶点在内圆内；方形板：板孔范围且不在跳空区
-                            bool isInside = PlateisCircle ? (C1In && C2In && C3In && C4In) : ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength));
+                            bool isInside = PlateisCircle ? (C1In && C2In && C3In && C4In) : ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength));
                             //不建胶区域之外
-                            if (isInside && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y))
+                            if (isInside && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -154,18 +154,18 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标（左右两边竖直）
-                            float firstX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
-                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)plateSpaceHeight + (double)StartY + Math.Sin((float)(70 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float secondX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + Math.Sin((float)(110 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
+                            float firstX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth);
+                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + Math.Sin(70 / 2 * Math.PI / 180.0) * diameter);
+                            float secondX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + Math.Sin(110 / 2 * Math.PI / 180.0) * diameter);
+                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
                             float thirdX = secondX;
-                            float thirdY = (float)((double)secondY + (double)newGrHeigh);
+                            float thirdY = (float)((double)secondY + newGrHeigh);
                             float fourthX = firstX;
-                            float fourthY = (float)((double)firstY + (double)diameter);
+                            float fourthY = (float)((double)firstY + diameter);
                             PointF[] pts = { new PointF(firstX, firstY), new PointF(secondX, secondY), new PointF(thirdX, thirdY), new PointF(fourthX, fourthY), new PointF(firstX, firstY) };
                             //板孔范围且不在跳空区、不建胶区域之外
-                            if ((double)fourthY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && ((double)firstX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)thirdX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && (!(isIgnore && isIgnoreDisplay) || (double)thirdX <= (double)iP1x || (double)firstX >= (double)iP2x || (double)fourthY <= (double)iP1y || (double)secondY >= (double)iP3y))
+                            if ((double)fourthY <= StartY + (double)plateHeight - plateSpaceHeight && ((double)firstX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength) && ((double)thirdX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
+                                && (!(isIgnore && isIgnoreDisplay) || (double)thirdX <= iP1x || (double)firstX >= iP2x || (double)fourthY <= iP1y || (double)secondY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -196,18 +196,18 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标（上下两边水平）
-                            float firstX = (float)((double)(newGrWidth + newSpacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + Math.Sin((float)(70 / 2) * Math.PI / 180.0) * (double)diameter);
-                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
-                            float secondX = (float)((double)firstX + (double)newGrWidth);
-                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * (double)row + (double)StartY + (double)plateSpaceHeight);
-                            float thirdY = (float)((double)secondY + (double)newGrHeigh);
-                            float fourthX = (float)((double)(newGrWidth + newSpacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
+                            float firstX = (float)((double)(newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + Math.Sin(70 / 2 * Math.PI / 180.0) * diameter);
+                            float firstY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
+                            float secondX = (float)((double)firstX + newGrWidth);
+                            float secondY = (float)((double)(newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight);
+                            float thirdY = (float)((double)secondY + newGrHeigh);
+                            float fourthX = (float)((double)(newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth);
                             float fourthY = thirdY;
-                            float thirdX = (float)((double)fourthX + (double)newGrWidth);
+                            float thirdX = (float)((double)fourthX + newGrWidth);
                             PointF[] pts = { new PointF(firstX, firstY), new PointF(secondX, secondY), new PointF(thirdX, thirdY), new PointF(fourthX, fourthY), new PointF(firstX, firstY) };
                             //板孔范围且不在跳空区、不建胶区域之外
-                            if ((double)secondX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)secondY >= (double)StartY + (double)skipLength) && ((double)fourthX >= (double)StartX + (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)secondX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)fourthY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && (!(isIgnore && isIgnoreDisplay) || (double)secondX <= (double)iP1x || (double)fourthX >= (double)iP2x || (double)fourthY <= (double)iP1y || (double)secondY >= (double)iP3y))
+                            if ((double)secondX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)fourthX >= StartX + (double)skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)secondY >= StartY + (double)skipLength) && ((double)fourthX >= StartX + (double)skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength) && ((double)secondX <= StartX + (double)plateWidth - skipWidth || (double)fourthY <= StartY + (double)plateHeight - skipLength)
+                                && (!(isIgnore && isIgnoreDisplay) || (double)secondX <= iP1x || (double)fourthX >= iP2x || (double)fourthY <= iP1y || (double)secondY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {
@@ -241,27 +241,27 @@ namespace PlateStatusCore.SVGLogic
                             float leftX, leftY, topX, topY, rightX, bottomY;
                             if (row % 2 == 0)
                             {
-                                leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)StartX + (double)plateSpaceWidth);
-                                leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)StartY + (double)plateSpaceHeight + (double)(newGrHeigh / 2f));
-                                topX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)(newGrWidth / 2f) + (double)StartX + (double)plateSpaceWidth);
-                                topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)StartY + (double)plateSpaceHeight);
-                                rightX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)StartX + (double)newGrWidth);
-                                bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)row / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)newGrHeigh);
+                                leftX = (float)((double)(newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth);
+                                leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + StartY + plateSpaceHeight + (double)(newGrHeigh / 2f));
+                                topX = (float)((double)(newGrWidth + spacingOffect) * col + (double)(newGrWidth / 2f) + StartX + plateSpaceWidth);
+                                topY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + StartY + plateSpaceHeight);
+                                rightX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + newGrWidth);
+                                bottomY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * row / 2.0 + plateSpaceHeight + StartY + newGrHeigh);
                             }
                             else
                             {
-                                float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + (double)StartX);
-                                leftX = (float)((double)(newGrWidth + spacingOffect) * (double)col + (double)plateSpaceWidth + (double)rowOffsetX);
-                                leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (double)(row - 1) / 2.0 + (double)plateSpaceHeight + (double)StartY + (double)newGrHeigh + (double)newSpacingHeightOffect);
+                                float rowOffsetX = (float)((double)(newGrWidth * 2f + spacingOffect) / 2.0 - (double)(newGrWidth / 2f) + StartX);
+                                leftX = (float)((double)(newGrWidth + spacingOffect) * col + plateSpaceWidth + (double)rowOffsetX);
+                                leftY = (float)((double)(newGrHeigh + 2f * newSpacingHeightOffect) * (row - 1) / 2.0 + plateSpaceHeight + StartY + newGrHeigh + newSpacingHeightOffect);
                                 topX = leftX + newGrWidth / 2f;
                                 topY = leftY - newGrHeigh / 2f;
-                                rightX = (float)((double)leftX + (double)newGrWidth);
+                                rightX = (float)((double)leftX + newGrWidth);
                                 bottomY = topY + newGrHeigh;
                             }
                             PointF[] pts = { new PointF(leftX, leftY), new PointF(topX, topY), new PointF(rightX, leftY), new PointF(topX, bottomY), new PointF(leftX, leftY) };
                             //板孔范围且不在跳空区、不建胶区域之外
-                            if ((double)bottomY <= (double)StartY + (double)plateHeight - (double)plateSpaceHeight && (double)rightX <= (double)StartX + (double)plateWidth - (double)plateSpaceWidth && ((double)leftX >= (double)StartX + (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)topY >= (double)StartY + (double)skipLength) && ((double)leftX >= (double)StartX + (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength) && ((double)rightX <= (double)StartX + (double)plateWidth - (double)skipWidth || (double)bottomY <= (double)StartY + (double)plateHeight - (double)skipLength)
-                                && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= (double)iP1x || (double)leftX >= (double)iP2x || (double)bottomY <= (double)iP1y || (double)topY >= (double)iP3y))
+                            if ((double)bottomY <= StartY + (double)plateHeight - plateSpaceHeight && (double)rightX <= StartX + (double)plateWidth - plateSpaceWidth && ((double)leftX >= StartX + (double)skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)topY >= StartY + (double)skipLength) && ((double)leftX >= StartX + (double)skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength) && ((double)rightX <= StartX + (double)plateWidth - skipWidth || (double)bottomY <= StartY + (double)plateHeight - skipLength)
+                                && (!(isIgnore && isIgnoreDisplay) || (double)rightX <= iP1x || (double)leftX >= iP2x || (double)bottomY <= iP1y || (double)topY >= iP3y))
                             {
                                 using (SvgxBrush myBrush = new SvgxBrush(jaggeArrayColor[indexArray][index]))
                                 {

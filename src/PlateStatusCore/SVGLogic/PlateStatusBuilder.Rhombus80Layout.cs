@@ -10,25 +10,25 @@ namespace PlateStatusCore.SVGLogic
         /// </summary>
         private void GetArrowInfoRhombus80()
         {
-            GrHeight = (float)(2.0 * (double)diameter * Math.Sin(50.0 * Math.PI / 180.0));
-            GrWidth = (float)(2.0 * (double)diameter * Math.Sin(40.0 * Math.PI / 180.0));
+            GrHeight = (float)(2.0 * diameter * Math.Sin(50.0 * Math.PI / 180.0));
+            GrWidth = (float)(2.0 * diameter * Math.Sin(40.0 * Math.PI / 180.0));
             switch (rotateAngle)
             {
                 case AngleStyle.Angle_80:
                     {
                         //80°角朝上下，竖直对角线长
-                        newGrHeigh = (float)(2.0 * (double)diameter * Math.Sin(50.0 * Math.PI / 180.0));
-                        newGrWidth = (float)(2.0 * (double)diameter * Math.Sin(40.0 * Math.PI / 180.0));
+                        newGrHeigh = (float)(2.0 * diameter * Math.Sin(50.0 * Math.PI / 180.0));
+                        newGrWidth = (float)(2.0 * diameter * Math.Sin(40.0 * Math.PI / 180.0));
                         if (isCrissCross)//锯齿y轴交叉
                         {
                             //交叉行的纵向间距（PaintMainRhombus80 用 newSpacingOffect）
-                            newSpacingOffect = (float)((double)spacingHeightOffect * Math.Sin(40.0 * Math.PI / 180.0) + ((double)spacingHeightOffect * Math.Sin(50.0 * Math.PI / 180.0) - (double)(spacingOffect / 2f)) * Math.Tan(50.0 * Math.PI / 180.0));
+                            newSpacingOffect = (float)(spacingHeightOffect * Math.Sin(40.0 * Math.PI / 180.0) + (spacingHeightOffect * Math.Sin(50.0 * Math.PI / 180.0) - (double)(spacingOffect / 2f)) * Math.Tan(50.0 * Math.PI / 180.0));
                             rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight - newGrHeigh) / (newGrHeigh / 2f + newSpacingOffect)) + 1;
                             colCount = (int)Math.Floor((plateWidth - 2f * plateSpaceWidth + spacingOffect) / (newGrWidth + spacingOffect));
-                            float usedHeight = (newGrHeigh / 2f + newSpacingOffect) * (float)(rowCount - 1) + newGrHeigh;
+                            float usedHeight = (newGrHeigh / 2f + newSpacingOffect) * (rowCount - 1) + newGrHeigh;
                             placeHeghtSpace = (plateHeight - 2f * plateSpaceHeight - usedHeight) / 2f;
-                            float fullWidth = (newGrWidth + spacingOffect) * (float)(colCount - 1) + (newGrWidth + spacingOffect) / 2f + newGrWidth;//奇数行也排满
-                            float evenWidth = (newGrWidth + spacingOffect) * (float)(colCount - 1) + newGrWidth;//只有偶数行排满
+                            float fullWidth = (newGrWidth + spacingOffect) * (colCount - 1) + (newGrWidth + spacingOffect) / 2f + newGrWidth;//奇数行也排满
+                            float evenWidth = (newGrWidth + spacingOffect) * (colCount - 1) + newGrWidth;//只有偶数行排满
                             if (rowCount > 1 && fullWidth <= plateWidth - 2f * plateSpaceWidth)
                             {
                                 placeWideSpace = (plateWidth - 2f * plateSpaceWidth - fullWidth) / 2f;
@@ -203,8 +203,8 @@ namespace PlateStatusCore.SVGLogic
                         {
                             rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight + spacingHeightOffect) / (newGrHeigh + spacingHeightOffect));
                             colCount = (int)Math.Floor((plateWidth - 2f * plateSpaceWidth + spacingOffect) / (newGrWidth + spacingOffect));
-                            placeHeghtSpace = (plateHeight - (2f * plateSpaceHeight + (newGrHeigh + spacingHeightOffect) * (float)rowCount) + spacingHeightOffect) / 2f;
-                            placeWideSpace = (plateWidth - (2f * plateSpaceWidth + (newGrWidth + spacingOffect) * (float)colCount) + spacingOffect) / 2f;
+                            placeHeghtSpace = (plateHeight - (2f * plateSpaceHeight + (newGrHeigh + spacingHeightOffect) * rowCount) + spacingHeightOffect) / 2f;
+                            placeWideSpace = (plateWidth - (2f * plateSpaceWidth + (newGrWidth + spacingOffect) * colCount) + spacingOffect) / 2f;
                             for (int row = 0; row < rowCount; row++)
                             {
                                 NewCol = 0;
@@ -290,9 +290,9 @@ namespace PlateStatusCore.SVGLogic
                 case AngleStyle.Angle_160:
                     {
                         //两条边竖直，上下两边倾斜10°
-                        newGrWidth = (float)((double)diameter * Math.Sin(80.0 * Math.PI / 180.0));
+                        newGrWidth = (float)(diameter * Math.Sin(80.0 * Math.PI / 180.0));
                         newGrHeigh = diameter;
-                        newSpacingHeightOffect = (float)((double)spacingHeightOffect / Math.Sin(80.0 * Math.PI / 180.0));
+                        newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(80.0 * Math.PI / 180.0));
                         rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight - diameter * Math.Sin(10.0 * Math.PI / 180.0) + newSpacingHeightOffect) / (newGrHeigh + newSpacingHeightOffect));
                         colCount = (int)Math.Floor((plateWidth - 2f * plateSpaceWidth + spacingOffect) / (newGrWidth + spacingOffect));
                         for (int row = 0; row < rowCount; row++)
@@ -345,8 +345,8 @@ namespace PlateStatusCore.SVGLogic
                     {
                         //上下两边水平，左右两边倾斜10°
                         newGrWidth = diameter;
-                        newGrHeigh = (float)((double)diameter * Math.Sin(80.0 * Math.PI / 180.0));
-                        newSpacingOffect = (float)((double)spacingOffect / Math.Sin(80.0 * Math.PI / 180.0));
+                        newGrHeigh = (float)(diameter * Math.Sin(80.0 * Math.PI / 180.0));
+                        newSpacingOffect = (float)(spacingOffect / Math.Sin(80.0 * Math.PI / 180.0));
                         newSpacingHeightOffect = spacingHeightOffect;
                         rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight + newSpacingHeightOffect) / (newGrHeigh + newSpacingHeightOffect));
                         colCount = (int)Math.Floor((plateWidth - 2f * plateSpaceWidth - diameter * Math.Sin(10.0 * Math.PI / 180.0) + newSpacingOffect) / (newGrWidth + newSpacingOffect));
@@ -399,9 +399,9 @@ namespace PlateStatusCore.SVGLogic
                 case AngleStyle.Angle_45:
                     {
                         //80°角朝左右，水平对角线长；PaintMainRhombus80 总是交叉排列
-                        newGrHeigh = (float)(2.0 * (double)diameter * Math.Sin(40.0 * Math.PI / 180.0));
-                        newGrWidth = (float)(2.0 * (double)diameter * Math.Sin(50.0 * Math.PI / 180.0));
-                        newSpacingOffect = (float)((double)spacingHeightOffect * Math.Sin(50.0 * Math.PI / 180.0) + ((double)spacingHeightOffect * Math.Sin(40.0 * Math.PI / 180.0) - (double)(spacingOffect / 2f)) * Math.Tan(40.0 * Math.PI / 180.0));
+                        newGrHeigh = (float)(2.0 * diameter * Math.Sin(40.0 * Math.PI / 180.0));
+                        newGrWidth = (float)(2.0 * diameter * Math.Sin(50.0 * Math.PI / 180.0));
+                        newSpacingOffect = (float)(spacingHeightOffect * Math.Sin(50.0 * Math.PI / 180.0) + (spacingHeightOffect * Math.Sin(40.0 * Math.PI / 180.0) - (double)(spacingOffect / 2f)) * Math.Tan(40.0 * Math.PI / 180.0));
                         rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight - newGrHeigh) / (newGrHeigh / 2f + newSpacingOffect)) + 1;
                         colCount = (int)Math.Floor((plateWidth - 2f * plateSpaceWidth + spacingOffect) / (newGrWidth + spacingOffect));
                         for (int row = 0; row < rowCount; row++)
