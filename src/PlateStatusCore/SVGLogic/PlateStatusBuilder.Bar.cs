@@ -243,7 +243,6 @@ namespace PlateStatusCore.SVGLogic
             jaggeArrayColor = new Color[lenX][];
             for (int i = 0; i < jaggeArrayColor.Length; i++)
             {
-                int colNum = colnumArrow[i];
                 jaggeArrayColor[i] = new Color[colnumArrow[i]];
                 for (int k = 0; k < jaggeArrayColor[i].Length; k++)
                 {
@@ -290,12 +289,6 @@ namespace PlateStatusCore.SVGLogic
                     float newX2 = LX;
                     float newY2 = (float)(TY + newGrHeigh);
 
-                    PointF NP1 = new PointF(LX, TY);
-                    PointF NP2 = new PointF(newX, newY);
-                    PointF NP3 = new PointF(newX3, newY3);
-                    PointF NP4 = new PointF(newX2, newY2);
-                    PointF NP5 = new PointF(LX, TY);
-                    PointF[] pts = new PointF[] { NP1, NP2, NP3, NP4, NP5 };
                     C1In = ((StartX + PlateWidth / 2 - LX) * (StartX + PlateWidth / 2 - LX) + (StartY + PlateHeight / 2 - TY) * (StartY + PlateHeight / 2 - TY) < ((PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth)));
                     C2In = ((StartX + PlateWidth / 2 - newX) * (StartX + PlateWidth / 2 - newX) + (StartY + PlateHeight / 2 - newY) * (StartY + PlateHeight / 2 - newY) < ((PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth)));
                     C3In = ((StartX + PlateWidth / 2 - newX3) * (StartX + PlateWidth / 2 - newX3) + (StartY + PlateHeight / 2 - newY3) * (StartY + PlateHeight / 2 - newY3) < ((PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth)));
@@ -492,7 +485,6 @@ namespace PlateStatusCore.SVGLogic
                     PointF NP3 = new PointF(newX3, newY3);
                     PointF NP4 = new PointF(newX2, newY2);
                     PointF NP5 = new PointF(LX, TY);
-                    PointF NP6 = new PointF(newX / 2, newY2 / 2);
 
                     PointF[] pts = new PointF[] { NP1, NP2, NP3, NP4, NP5 };
                     C1In = ((StartX + PlateWidth / 2 - LX) * (StartX + PlateWidth / 2 - LX) + (StartY + PlateHeight / 2 - TY) * (StartY + PlateHeight / 2 - TY) < ((PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth)));

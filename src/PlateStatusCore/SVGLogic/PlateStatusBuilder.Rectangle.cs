@@ -33,12 +33,6 @@ namespace PlateStatusCore.SVGLogic
                     float yEndPlus = (float)(yEnd + newGrHeigh);
                     float xStartPlus = (float)xStart;
                     float yStartPlus = (float)(yStart + newGrHeigh);
-                    PointF pf1 = new PointF(xStart, yStart);
-                    PointF pf2 = new PointF(xEnd, yEnd);
-                    PointF pf3 = new PointF(xEndPlus, yEndPlus);
-                    PointF pf4 = new PointF(xStartPlus, yStartPlus);
-                    PointF pf5 = new PointF(xStart, yStart);
-                    PointF[] points = { pf1, pf2, pf3, pf4, pf5 };
                     float R = PlateWidth / 2 - plateSpaceWidth;
 
                     C1In = (StartX + PlateWidth / 2 - xStart) * (StartX + PlateWidth / 2 - xStart) + (StartY + PlateHeight / 2 - yStart) * (StartY + PlateHeight / 2 - yStart) < R * R;

@@ -41,11 +41,6 @@ namespace PlateStatusCore.SVGLogic
                     float x3 = x0;
                     float y3 = y2;
 
-                    PointF p0 = new PointF(x0, y0);
-                    PointF p1 = new PointF(x1, y1);
-                    PointF p2 = new PointF(x2, y2);
-                    PointF p3 = new PointF(x3, y3);
-                    PointF p4 = new PointF(x0, y0);
 
                     C1In = (StartX + PlateWidth / 2 - x0) * (StartX + PlateWidth / 2 - x0) + (StartY + PlateHeight / 2 - y0) * (StartY + PlateHeight / 2 - y0) < (PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth) ? true : false;
                     C2In = (StartX + PlateWidth / 2 - x1) * (StartX + PlateWidth / 2 - x1) + (StartY + PlateHeight / 2 - y1) * (StartY + PlateHeight / 2 - y1) < (PlateWidth / 2 - plateSpaceWidth) * (PlateWidth / 2 - plateSpaceWidth) ? true : false;

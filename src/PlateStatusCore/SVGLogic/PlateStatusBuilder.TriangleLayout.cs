@@ -53,10 +53,6 @@ namespace PlateStatusCore.SVGLogic
                                     float aa3 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.newGrWidth / 2.0f + this.placeWideSpace + plateSpaceWidth);
                                     float num3 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    PointF pointF7 = new PointF(aa, num);
-                                    PointF pointF8 = new PointF(aa2, num2);
-                                    PointF pointF9 = new PointF(aa3, num3);
-                                    PointF pointF10 = new PointF(aa, num);
                                     C1In = (StartX + PlateWidth / 2.0f - aa) * (StartX + PlateWidth / 2.0f - aa) + (StartY + PlateHeight / 2.0f - num) * (StartY + PlateHeight / 2.0f - num) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     C2In = (StartX + PlateWidth / 2.0f - aa2) * (StartX + PlateWidth / 2.0f - aa2) + (StartY + PlateHeight / 2.0f - num2) * (StartY + PlateHeight / 2.0f - num2) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     C3In = (StartX + PlateWidth / 2.0f - aa3) * (StartX + PlateWidth / 2.0f - aa3) + (StartY + PlateHeight / 2.0f - num3) * (StartY + PlateHeight / 2.0f - num3) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
@@ -135,10 +131,6 @@ namespace PlateStatusCore.SVGLogic
                                     float aa6 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newSpacingOffect + this.placeWideSpace + this.StartX + this.newGrWidth / 2.0f + plateSpaceWidth);
                                     float num7 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    PointF pointF11 = new PointF(aa4, num5);
-                                    PointF pointF12 = new PointF(aa5, num6);
-                                    PointF pointF13 = new PointF(aa6, num7);
-                                    PointF pointF14 = new PointF(aa4, num5);
                                     C1In = (StartX + PlateWidth / 2.0f - aa4) * (StartX + PlateWidth / 2.0f - aa4) + (StartY + PlateHeight / 2.0f - num5) * (StartY + PlateHeight / 2.0f - num5) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     C2In = (StartX + PlateWidth / 2.0f - aa5) * (StartX + PlateWidth / 2.0f - aa5) + (StartY + PlateHeight / 2.0f - num6) * (StartY + PlateHeight / 2.0f - num6) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     C3In = (StartX + PlateWidth / 2.0f - aa6) * (StartX + PlateWidth / 2.0f - aa6) + (StartY + PlateHeight / 2.0f - num7) * (StartY + PlateHeight / 2.0f - num7) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
@@ -241,10 +233,6 @@ namespace PlateStatusCore.SVGLogic
                                 float initialPointBottomBackx = (float)((this.newGrWidth + this.spacingOffect) * k + this.StartX + this.newGrWidth / 2.0f + plateSpaceWidth + this.placeWideSpace);
                                 float initialPointBottomBacky = (float)((this.newGrHeigh + this.spacingHeightOffect) * j + this.StartY + this.newGrHeigh + plateSpaceHeight + this.placeHeghtSpace);
 
-                                PointF pointF = new PointF(initialPointStartx, initialPointStarty);
-                                PointF pointF2 = new PointF(initialPointRightx, initialPointRighty);
-                                PointF pointF3 = new PointF(initialPointBottomBackx, initialPointBottomBacky);
-                                PointF pointF4 = new PointF(initialPointStartx, initialPointStarty);
                                 C1In = (StartX + PlateWidth / 2.0f - initialPointStartx) * (StartX + PlateWidth / 2.0f - initialPointStartx) + (StartY + PlateHeight / 2.0f - initialPointStarty) * (StartY + PlateHeight / 2 - initialPointStarty) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                 C2In = (StartX + PlateWidth / 2.0f - initialPointRightx) * (StartX + PlateWidth / 2.0f - initialPointRightx) + (StartY + PlateHeight / 2.0f - initialPointRighty) * (StartY + PlateHeight / 2.0f - initialPointRighty) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                 C3In = (StartX + PlateWidth / 2.0f - initialPointBottomBackx) * (StartX + PlateWidth / 2.0f - initialPointBottomBackx) + (StartY + PlateHeight / 2.0f - initialPointBottomBacky) * (StartY + PlateHeight / 2.0f - initialPointBottomBacky) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
@@ -348,13 +336,8 @@ namespace PlateStatusCore.SVGLogic
                                 var twoPointX = (float)(onePointX + this.newGrWidth);
                                 var twoPointY = (float)(onePointY + this.newGrHeigh / 2.0f);
 
-                                var threePointX = (float)(onePointX);
                                 var threePointY = (float)(onePointY + this.newGrHeigh);
 
-                                PointF pointF7 = new PointF(onePointX, onePointY);
-                                PointF pointF8 = new PointF(twoPointX, twoPointY);
-                                PointF pointF9 = new PointF(threePointX, threePointY);
-                                PointF pointF10 = new PointF(onePointX, onePointY);
 
                                 //右下边缘x在最大x轴内、底部y轴内
                                 if (threePointY <= this.StartY + plateHeight - plateSpaceHeight && twoPointX <= this.StartX + plateWidth - plateSpaceWidth)
@@ -417,13 +400,8 @@ namespace PlateStatusCore.SVGLogic
                                 var twoPointX = (float)(onePointX + this.newGrWidth);
                                 var twoPointY = (float)(onePointY - this.newGrHeigh / 2);
 
-                                var threePointX = (float)(twoPointX);
                                 var threePointY = (float)(onePointY + this.newGrHeigh / 2);
 
-                                PointF pointF11 = new PointF(onePointX, onePointY);
-                                PointF pointF12 = new PointF(twoPointX, twoPointY);
-                                PointF pointF13 = new PointF(threePointX, threePointY);
-                                PointF pointF14 = new PointF(onePointX, onePointY);
 
                                 //右下边缘x在最大x轴内、底部y轴内
                                 if (threePointY <= this.StartY + plateHeight - plateSpaceHeight && twoPointX <= this.StartX + plateWidth - plateSpaceWidth)

@@ -858,7 +858,6 @@ namespace PlateStatusCore.SVGLogic
         {
             for (int rowIndex = 0; rowIndex < jaggeArrayColor.Length; rowIndex++)
             {
-                var count = colnumArrow[rowIndex];
                 jaggeArrayColor[rowIndex] = new Color[colnumArrow[rowIndex]];
                 for (int colIndex = 0; colIndex < jaggeArrayColor[rowIndex].Length; colIndex++)
                 {
