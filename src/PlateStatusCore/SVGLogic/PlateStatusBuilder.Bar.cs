@@ -27,8 +27,7 @@ namespace PlateStatusCore.SVGLogic
                 {
                     {
                         int AllNum;
-                        int numTempTeger = suckerCount;
-                        switch (numTempTeger)
+                        switch (suckerCount)
                         {
                             default:
                                 return;
@@ -355,8 +354,7 @@ namespace PlateStatusCore.SVGLogic
             if (isCrissCross)
             {
                 plateCount = 0;
-                int numTempTeger = suckerCount;
-                switch (numTempTeger)
+                switch (suckerCount)
                 {
                     case 1:
                         layoutCount = colCount / suckerCount;
@@ -587,8 +585,7 @@ namespace PlateStatusCore.SVGLogic
             if (isCrissCross)
             {
                 plateCount = 0;
-                int numTempTeger = suckerCount;
-                switch (numTempTeger)
+                switch (suckerCount)
                 {
                     case 1:
                         layoutCount = colCount / suckerCount;

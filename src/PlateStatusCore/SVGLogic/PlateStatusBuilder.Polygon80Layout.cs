@@ -116,18 +116,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                         M2X /ratioWidth-
                                         (Width - plateWidth) / 2 
                                         );
-                                        var tempValue11 =
+                                        var centerOffsetY =
                                         (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                                 Math.Tan(30 * Math.PI / 180));
-                                        centerY.Add((M2Y + tempValue11
+                                        centerY.Add((M2Y + centerOffsetY
                                                           ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
 
                                         offsetX.Add(0);
                                         offsetY.Add(0);
-                                        var tempValue12 = 0f;
-                                        isrotateList.Add(tempValue12);
+                                        isrotateList.Add(0f);
                                     }
                                 }
                                 else
@@ -140,19 +139,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                     M2X / ratioWidth-
                                     (Width - plateWidth) / 2 
                                     );
-                                    var tempValue11 = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                    var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                               diameter * Math.Sin(80 * Math.PI / 180) *
                                                               Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                      M2Y + tempValue11
+                                                      M2Y + centerOffsetY
                                                   ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
 
                                     offsetX.Add(0);
                                     offsetY.Add(0);
-                                    var tempValue12 = 0f;
-                                    isrotateList.Add(tempValue12);
+                                    isrotateList.Add(0f);
                                 }
                             }
                         }
@@ -177,19 +175,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                     M2X / ratioWidth -
                                     (Width - plateWidth) / 2 
                                     );
-                                    var tempValue11 =
+                                    var centerOffsetY =
                                        (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                        M2Y + tempValue11
+                                                        M2Y + centerOffsetY
                                                     ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
 
                                     offsetX.Add(0);
                                     offsetY.Add(0);
-                                    var tempValue12 = 0f;
-                                    isrotateList.Add(tempValue12);
+                                    isrotateList.Add(0f);
                                 }
                             }
                             else
@@ -201,19 +198,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth 
                                 - (Width - plateWidth) / 2 
                                 );
-                                var tempValue11 =
+                                var centerOffsetY =
                                     (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                             Math.Tan(30 * Math.PI / 180));
                                 centerY.Add((
-                                                    M2Y + tempValue11
+                                                    M2Y + centerOffsetY
                                                 ) / ratioHeight -
                                             (Height - plateHeight) / 2 
                                             );
 
                                 offsetX.Add(0);
                                 offsetY.Add(0);
-                                var tempValue12 = 0f;
-                                isrotateList.Add(tempValue12);
+                                isrotateList.Add(0f);
                             }
                         }
                         }
@@ -276,18 +272,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M1X / ratioWidth -
                                                 (Width - plateWidth) / 2 
                                                 );
-                                                var tempValue7 =
+                                                var centerOffsetY =
                                                     (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                             Math.Tan(30 * Math.PI / 180));
                                         centerY.Add((
-                                                                          M1Y + tempValue7 
+                                                                          M1Y + centerOffsetY 
                                                                       ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
                                         offsetX.Add(0);
                                         offsetY.Add(0);
-                                        var tempvalue8 = 180f;
-                                        isrotateList.Add(tempvalue8);
+                                        isrotateList.Add(180f);
                                     }
                                 }
                                 else
@@ -300,19 +295,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M1X / ratioWidth - 
                                                 (Width - plateWidth) / 2 
                                                 );
-                                                var tempValue7 = (float)(diameter * Math.Sin(50 * Math.PI / 180) +
+                                                var centerOffsetY = (float)(diameter * Math.Sin(50 * Math.PI / 180) +
                                                                           diameter * Math.Sin(40 * Math.PI / 180) *
                                                                           Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                                      M1Y + tempValue7
+                                                                      M1Y + centerOffsetY
                                                                   ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
                                     offsetX.Add(0);
                                     offsetY.Add(0);
-                                    var tempvalue8 = 180f;
-
-                                    isrotateList.Add(tempvalue8);
+                                    isrotateList.Add(180f);
                                 }
                             }
                         }
@@ -340,18 +333,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                             centerX.Add(
                                                                             M1X / ratioWidth - (Width - plateWidth) / 2 
                                                                             );
-                                                                            var tempValue7 =
+                                                                            var centerOffsetY =
                                                             (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                                     Math.Tan(30 * Math.PI / 180));
                                                             centerY.Add((
-                                                                                              M1Y + tempValue7 
+                                                                                              M1Y + centerOffsetY 
                                                                                           ) / ratioHeight -
                                                             (Height - plateHeight) / 2 
                                                             );
                                                             offsetX.Add(0);
                                                             offsetY.Add(0);
-                                                            var tempvalue8 = 180f;
-                                                            isrotateList.Add(tempvalue8);
+                                                            isrotateList.Add(180f);
                                                         }
                                                     }
                                                     else
@@ -363,18 +355,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                         centerX.Add(
                                                                         M1X / ratioWidth - (Width - plateWidth) / 2  
                                                                         );
-                                                                        var tempValue7 =
+                                                                        var centerOffsetY =
                                                         (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                                 Math.Tan(30 * Math.PI / 180));
                                                         centerY.Add((
-                                                                                          M1Y + tempValue7
+                                                                                          M1Y + centerOffsetY
                                                                                       ) / ratioHeight -
                                                         (Height - plateHeight) / 2  
                                                         );
                                                         offsetX.Add(0);
                                                         offsetY.Add(0);
-                                                        var tempvalue8 = 180f;
-                                                        isrotateList.Add(tempvalue8);
+                                                        isrotateList.Add(180f);
                                                     }
                                                 }
                                             }
@@ -476,18 +467,17 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth - 
                                 (Width - plateWidth) / 2 
                                 );
-                                var tempvalue1 = (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
+                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                            Math.Tan(30 * Math.PI / 180));
                                 centerY.Add((
-                                                      M2Y + tempvalue1 
+                                                      M2Y + centerOffsetY 
                                                   ) / ratioHeight - 
                                             (Height - plateHeight) / 2 
                                             );
 
                                 offsetX.Add(0);
                                 offsetY.Add(0);
-                                var tempvalue2 = 0f;
-                                isrotateList.Add(tempvalue2);
+                                isrotateList.Add(0f);
                             }
                         }
                         else
@@ -498,19 +488,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth -
                                 (Width - plateWidth) / 2 
                                 );
-                                var tempvalue1 = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                               diameter * Math.Sin(80 * Math.PI / 180) *
                                               Math.Tan(30 * Math.PI / 180));
                             centerY.Add((
-                                                  M2Y + tempvalue1 
+                                                  M2Y + centerOffsetY 
                                               )  / ratioHeight -
                                         (Height - plateHeight) / 2 
                                         );
 
                             offsetX.Add(0);
                             offsetY.Add(0);
-                            var tempvalue2 = 0f;
-                            isrotateList.Add(tempvalue2);
+                            isrotateList.Add(0f);
                         }
                     }
                 }
@@ -539,19 +528,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                     M2X / ratioWidth -
                                                     (Width - plateWidth) / 2 
                                                     );
-                                                    var tempvalue1 = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                                    var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                                     centerY.Add((
-                                                                            M2Y + tempvalue1
+                                                                            M2Y + centerOffsetY
                                                                         ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
 
                                                     offsetX.Add(0);
                                                     offsetY.Add(0);
-                                                    var tempvalue2 = 0f;
-                                                    isrotateList.Add(tempvalue2);
+                                                    isrotateList.Add(0f);
                                                 }
                                             }
                                             else
@@ -563,19 +551,18 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M2X / ratioWidth 
                                                 - (Width - plateWidth) / 2 
                                                 );
-                                                var tempvalue1 = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                                 centerY.Add((
-                                                                        M2Y + tempvalue1
+                                                                        M2Y + centerOffsetY
                                                                     ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
 
                                                 offsetX.Add(0);
                                                 offsetY.Add(0);
-                                                var tempvalue2 = 0f;
-                                                isrotateList.Add(tempvalue2);
+                                                isrotateList.Add(0f);
                                             }
                                         }
                                     }

@@ -419,8 +419,7 @@ namespace PlateStatusCore.SVGLogic
             get { return spacingOffect; }
             set
             {
-                float temp = value * ratioWidth;
-                spacingOffect = temp;
+                spacingOffect = value * ratioWidth;
                 GetArrowInf();
             }
         }
@@ -430,8 +429,7 @@ namespace PlateStatusCore.SVGLogic
             get { return spacingHeightOffect; }
             set
             {
-                float temp = value * ratioHeight;
-                spacingHeightOffect = temp;
+                spacingHeightOffect = value * ratioHeight;
                 GetArrowInf();
             }
         }
@@ -458,8 +456,7 @@ namespace PlateStatusCore.SVGLogic
             get { return plateSpaceWidth; }
             set
             {
-                float temp = value * ratioWidth;
-                plateSpaceWidth = temp;
+                plateSpaceWidth = value * ratioWidth;
                 GetArrowInf();
             }
         }
@@ -469,8 +466,7 @@ namespace PlateStatusCore.SVGLogic
             get { return plateSpaceHeight; }
             set
             {
-                float temp = value * ratioHeight;
-                plateSpaceHeight = temp;
+                plateSpaceHeight = value * ratioHeight;
                 GetArrowInf();
             }
         }
@@ -507,8 +503,7 @@ namespace PlateStatusCore.SVGLogic
             get { return skipLength; }
             set
             {
-                float temp = value * ratioHeight;
-                skipLength = temp;
+                skipLength = value * ratioHeight;
                 GetArrowInf();
             }
         }
@@ -518,8 +513,7 @@ namespace PlateStatusCore.SVGLogic
             get { return skipWidth; }
             set
             {
-                float temp = value * ratioWidth;
-                skipWidth = temp;
+                skipWidth = value * ratioWidth;
                 GetArrowInf();
             }
         }
@@ -545,8 +539,7 @@ namespace PlateStatusCore.SVGLogic
             get { return diameter; }
             set
             {
-                float temp = value * ratioWidth;
-                diameter = temp;
+                diameter = value * ratioWidth;
                 GetArrowInf();
             }
         }
@@ -590,8 +583,7 @@ namespace PlateStatusCore.SVGLogic
             get { return ignoreX; }
             set
             {
-                float temp = value;
-                ignoreX = temp; GetArrowInf();
+                ignoreX = value; GetArrowInf();
             }
         }
 
@@ -603,8 +595,7 @@ namespace PlateStatusCore.SVGLogic
             get { return ignoreY; }
             set
             {
-                float temp = value;
-                ignoreY = temp; GetArrowInf();
+                ignoreY = value; GetArrowInf();
             }
         }
 
@@ -616,9 +607,7 @@ namespace PlateStatusCore.SVGLogic
             get { return ignoreWidth; }
             set
             {
-                float temp = value;
-
-                ignoreWidth = temp; GetArrowInf();
+                ignoreWidth = value; GetArrowInf();
             }
         }
 
@@ -630,9 +619,7 @@ namespace PlateStatusCore.SVGLogic
             get { return ignoreHeight; }
             set
             {
-                float temp = value;
-
-                ignoreHeight = temp; GetArrowInf();
+                ignoreHeight = value; GetArrowInf();
             }
         }
 
@@ -701,8 +688,7 @@ namespace PlateStatusCore.SVGLogic
             get { return rectangleHeight; }
             set
             {
-                float temp = value * ratioHeight;
-                rectangleHeight = temp;
+                rectangleHeight = value * ratioHeight;
                 GetArrowInf();
             }
         }
@@ -772,8 +758,7 @@ namespace PlateStatusCore.SVGLogic
             get { return lineLength; }
             set
             {
-                float temp = value * ratioHeight;
-                lineLength = temp;
+                lineLength = value * ratioHeight;
             }
         }
 
