@@ -463,7 +463,7 @@ namespace PlateStatusCore.SVGLogic
             offsetY = new List<float>();
             for (int nr = 0; nr < rowCount; nr++)
             {
-                int length = 0;
+                int colIndex = 0;
                 for (int nc = 0; nc < colCount; nc++)
                 {
                     float LX = (float)((newGrWidth + spacingOffect) * nc + StartX + plateSpaceWidth + placeWideSpace);
@@ -497,7 +497,7 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 if (newX3 <= iP1x || LX >= iP2x || newY2 <= iP1y || newY >= iP3y)
                                 {
-                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][length]))
+                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][colIndex]))
                                     {
                                         SvgGraphicsHelper.FillPolygon(g, brush, pts);
                                         if (isRenderBorder)
@@ -506,7 +506,7 @@ namespace PlateStatusCore.SVGLogic
                                             SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", (float)(diameter / 4)), SvgxBrushes.Black, (float)(LX + newGrWidth / 4), (float)(TY + newGrHeigh / 4));
                                         }
                                     }
-                                    length++;   // 添加长度
+                                    colIndex++;
                                     numIndex++;   // 号码自动+1
                                     graphicNum++;   // 图形数量自动+1
                                     centerY.Add((TY + newGrHeigh / 2) / ratioHeight - (Height - plateHeight) / 2);
@@ -517,7 +517,7 @@ namespace PlateStatusCore.SVGLogic
                             }
                             else
                             {
-                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][length]))
+                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][colIndex]))
                                 {
                                     SvgGraphicsHelper.FillPolygon(g, brush, pts);
                                     if (isRenderBorder)
@@ -526,7 +526,7 @@ namespace PlateStatusCore.SVGLogic
                                         SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", (float)(diameter / 4)), SvgxBrushes.Black, (float)(LX + newGrWidth / 4), (float)(TY + newGrHeigh / 4));
                                     }
                                 }
-                                length++;   // 添加长度
+                                colIndex++;
                                 numIndex++;   // 号码自动+1
                                 graphicNum++;   // 图形数量自动+1
                                 centerY.Add((TY + newGrHeigh / 2) / ratioHeight - (Height - plateHeight) / 2);
@@ -542,7 +542,7 @@ namespace PlateStatusCore.SVGLogic
                         {
                             if (newX3 <= iP1x || LX >= iP2x || newY2 <= iP1y || newY >= iP3y)
                             {
-                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][length]))
+                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][colIndex]))
                                 {
                                     SvgGraphicsHelper.FillPolygon(g, brush, pts);
                                     if (isRenderBorder)
@@ -550,7 +550,7 @@ namespace PlateStatusCore.SVGLogic
                                         SvgGraphicsHelper.DrawPolygon(g, borderPen, pts);
                                     }
                                 }
-                                length++;   // 添加长度
+                                colIndex++;
                                 numIndex++;   // 号码自动+1
                                 graphicNum++;   // 图形数量自动+1
                                 centerY.Add((TY + newGrHeigh / 2) / ratioHeight - (Height - plateHeight) / 2);
@@ -561,7 +561,7 @@ namespace PlateStatusCore.SVGLogic
                         }
                         else
                         {
-                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][length]))
+                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[k][colIndex]))
                             {
                                 SvgGraphicsHelper.FillPolygon(g, brush, pts);
                                 if (isRenderBorder)
@@ -569,7 +569,7 @@ namespace PlateStatusCore.SVGLogic
                                     SvgGraphicsHelper.DrawPolygon(g, borderPen, pts);
                                 }
                             }
-                            length++;   // 添加长度
+                            colIndex++;
                             numIndex++;   // 号码自动+1
                             graphicNum++;   // 图形数量自动+1
                             centerY.Add((TY + newGrHeigh / 2) / ratioHeight - (Height - plateHeight) / 2);

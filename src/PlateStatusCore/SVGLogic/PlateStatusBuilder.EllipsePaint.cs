@@ -24,13 +24,13 @@ namespace PlateStatusCore.SVGLogic
                 newGrWidth = 32;//estimateWidth default
             }
 
-            int localnum = 0;
+            int colIndex = 0;
 
             if (isCrissCross)
             {
                 for (int r = 0; r < rowCount; r++)
                 {
-                    localnum = 0;
+                    colIndex = 0;
                     //每一行的个数都是不一样
                     //获取每排起始偏移量
                     //每行开始X偏移，每行的Y值，每列X值增幅，偶数行两个重叠时Y值的参照
@@ -76,7 +76,7 @@ namespace PlateStatusCore.SVGLogic
                                     {
                                         if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                         {
-                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                             {
                                                 SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -86,7 +86,7 @@ namespace PlateStatusCore.SVGLogic
                                                     SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                 }//替换Graphics - SvgDocument
                                             }
-                                            localnum++;
+                                            colIndex++;
                                             numIndex++;
                                             graphicNum++;
                                             offsetX.Add(0);
@@ -98,7 +98,7 @@ namespace PlateStatusCore.SVGLogic
                                     }
                                     else
                                     {
-                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                         {
                                             SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -108,7 +108,7 @@ namespace PlateStatusCore.SVGLogic
                                                 SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                             }
                                         }
-                                        localnum++;
+                                        colIndex++;
                                         numIndex++;
                                         graphicNum++;
                                         centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -136,7 +136,7 @@ namespace PlateStatusCore.SVGLogic
                                                     {
                                                         if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                                         {
-                                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                             {
                                                                 SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -146,7 +146,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                                 }//替换Graphics - SvgDocument
                                                             }
-                                                            localnum++;
+                                                            colIndex++;
                                                             numIndex++;
                                                             graphicNum++;
                                                             offsetX.Add(0);
@@ -158,7 +158,7 @@ namespace PlateStatusCore.SVGLogic
                                                     }
                                                     else
                                                     {
-                                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                         {
                                                             SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -168,7 +168,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                             }
                                                         }
-                                                        localnum++;
+                                                        colIndex++;
                                                         numIndex++;
                                                         graphicNum++;
                                                         centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -234,7 +234,7 @@ namespace PlateStatusCore.SVGLogic
                                         {
                                             if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                             {
-                                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                 {
                                                     SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -244,7 +244,7 @@ namespace PlateStatusCore.SVGLogic
                                                         SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                     }//替换Graphics - SvgDocument
                                                 }
-                                                localnum++;
+                                                colIndex++;
                                                 numIndex++;
                                                 graphicNum++;
                                                 centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -256,7 +256,7 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                         else
                                         {
-                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                             {
                                                 SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -266,7 +266,7 @@ namespace PlateStatusCore.SVGLogic
                                                     SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                 }//替换Graphics - SvgDocument
                                             }
-                                            localnum++;
+                                            colIndex++;
                                             numIndex++;
                                             graphicNum++;
                                             centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -294,7 +294,7 @@ namespace PlateStatusCore.SVGLogic
                                                     {
                                                         if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                                         {
-                                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                            using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                             {
                                                                 SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -304,7 +304,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                                 }//替换Graphics - SvgDocument
                                                             }
-                                                            localnum++;
+                                                            colIndex++;
                                                             numIndex++;
                                                             graphicNum++;
                                                             centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -317,7 +317,7 @@ namespace PlateStatusCore.SVGLogic
                                                     }
                                                     else
                                                     {
-                                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                         {
                                                             SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
                                                             if (isRenderBorder)
@@ -326,7 +326,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 SvgGraphicsHelper.DrawString(g, numIndex.ToString(), new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black, x1 + (newGrWidth / 3), y1 + (newGrHeigh / 3));
                                                             }//替换Graphics - SvgDocument
                                                         }
-                                                        localnum++;
+                                                        colIndex++;
                                                         numIndex++;
                                                         graphicNum++;
                                                         centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -350,7 +350,7 @@ namespace PlateStatusCore.SVGLogic
             {
                 for (int r = 0; r < rowCount; r++)
                 {
-                    localnum = 0;
+                    colIndex = 0;
 
                     for (int c = 0; c < colCount; c++)
                     {
@@ -392,7 +392,7 @@ namespace PlateStatusCore.SVGLogic
                                 {
                                     if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                     {
-                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                        using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                         {
                                             SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -406,7 +406,7 @@ namespace PlateStatusCore.SVGLogic
                                                     newGrHeigh / 4 + (newGrHeigh + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
                                             }//替换Graphics - SvgDocument
                                         }
-                                        localnum++;
+                                        colIndex++;
                                         numIndex++;
                                         graphicNum++;
                                         centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -418,7 +418,7 @@ namespace PlateStatusCore.SVGLogic
                                 }
                                 else
                                 {
-                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                     {
                                         SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
                                         if (isRenderBorder)
@@ -429,7 +429,7 @@ namespace PlateStatusCore.SVGLogic
                                                 newGrHeigh / 4 + (newGrHeigh + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
                                         }//替换Graphics - SvgDocument
                                     }
-                                    localnum++;
+                                    colIndex++;
                                     numIndex++;
                                     graphicNum++;
                                     centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -455,7 +455,7 @@ namespace PlateStatusCore.SVGLogic
                                             {
                                                 if (x3 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
                                                 {
-                                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                    using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                     {
                                                         SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
 
@@ -468,7 +468,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 newGrHeigh / 4 + (newGrHeigh + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
                                                         }//替换Graphics - SvgDocument
                                                     }
-                                                    localnum++;
+                                                    colIndex++;
                                                     numIndex++;
                                                     graphicNum++;
                                                     centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);
@@ -480,7 +480,7 @@ namespace PlateStatusCore.SVGLogic
                                             }
                                             else
                                             {
-                                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][localnum]))
+                                                using (SvgxBrush brush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                                 {
                                                     SvgGraphicsHelper.FillEllipse(g, brush, x1, y1, newGrWidth, newGrHeigh);
                                                     if (isRenderBorder)
@@ -492,7 +492,7 @@ namespace PlateStatusCore.SVGLogic
                                                             newGrHeigh / 4 + (newGrHeigh + spacingHeightOffect) * r + StartY + plateSpaceHeight + placeHeghtSpace);
                                                     }//替换Graphics - SvgDocument
                                                 }
-                                                localnum++;
+                                                colIndex++;
                                                 numIndex++;
                                                 graphicNum++;
                                                 centerX.Add((x1 + (newGrWidth / 2)) / ratioWidth - (Width - plateWidth) / 2);

@@ -12,7 +12,7 @@ namespace PlateStatusCore.SVGLogic
 
         void PaintMainOctagonal(SvgDocument g)
         {
-            int arrayJagge = 0;
+            int rowIndex = 0;
             this.model = "O";
             this.offsetX = new List<float>();
             this.offsetY = new List<float>();
@@ -20,7 +20,7 @@ namespace PlateStatusCore.SVGLogic
             {
                 for (int i = 0; i < this.rowCount; i++)
                 {
-                    int jagge = 0;
+                    int colIndex = 0;
                     if (i % 2 == 0)
                     {
                         for (int j = 0; (j < this.colCount); ++j)
@@ -81,7 +81,7 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                         else
                                         {
-                                            using (var drawBackBrush = new SvgxBrush(jaggeArrayColor[arrayJagge][jagge]))
+                                            using (var drawBackBrush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                             {
                                                 g.FillPolygon(drawBackBrush, pointArray);
                                                 if (this.isRenderBorder)
@@ -93,7 +93,7 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                             }
 
-                                            jagge++;
+                                            colIndex++;
                                             numIndex++;
                                             graphicNum++;
 
@@ -115,7 +115,7 @@ namespace PlateStatusCore.SVGLogic
                                     }
                                     else
                                     {
-                                        using (var drawBackBrush = new SvgxBrush(jaggeArrayColor[arrayJagge][jagge]))
+                                        using (var drawBackBrush = new SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                         {
                                             g.FillPolygon(drawBackBrush, pointArray);
                                             if (this.isRenderBorder)
@@ -126,7 +126,7 @@ namespace PlateStatusCore.SVGLogic
                                                     (float)(x00 - diameter / 4f), (float)y07);
                                             }
                                         }
-                                        jagge++;
+                                        colIndex++;
                                         numIndex++;
                                         graphicNum++;
 
@@ -166,7 +166,7 @@ namespace PlateStatusCore.SVGLogic
                                                         }
                                                         else
                                                         {
-                                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                             {
                                                                 g.FillPolygon(drawBackBrush, pointArray);
                                                                 if (this.isRenderBorder)
@@ -178,7 +178,7 @@ namespace PlateStatusCore.SVGLogic
                                                                         (float)y07);
                                                                 }
                                                             }
-                                                            jagge++;
+                                                            colIndex++;
                                                             numIndex++;
                                                             graphicNum++;
 
@@ -206,7 +206,7 @@ namespace PlateStatusCore.SVGLogic
                                                     }
                                                     else
                                                     {
-                                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                         {
                                                             g.FillPolygon(drawBackBrush, pointArray);
                                                             if (this.isRenderBorder)
@@ -218,7 +218,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     (float)y07);
                                                             }
                                                         }
-                                                        jagge++;
+                                                        colIndex++;
                                                         numIndex++;
                                                         graphicNum++;
 
@@ -248,7 +248,7 @@ namespace PlateStatusCore.SVGLogic
                                 }
                             }
                         }
-                        arrayJagge++;
+                        rowIndex++;
                     }
                     else
                     {
@@ -310,7 +310,7 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                         else
                                         {
-                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                             {
                                                 g.FillPolygon(drawBackBrush, pointArray);
                                                 if (this.isRenderBorder)
@@ -321,7 +321,7 @@ namespace PlateStatusCore.SVGLogic
                                                         (float)(x00 - diameter / 4f), (float)y07);
                                                 }
                                             }
-                                            jagge++;
+                                            colIndex++;
                                             numIndex++;
                                             graphicNum++;
 
@@ -343,7 +343,7 @@ namespace PlateStatusCore.SVGLogic
                                     }
                                     else
                                     {
-                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                         {
                                             g.FillPolygon(drawBackBrush, pointArray);
                                             if (this.isRenderBorder)
@@ -354,7 +354,7 @@ namespace PlateStatusCore.SVGLogic
                                                     (float)(x00 - diameter / 4f), (float)y07);
                                             }
                                         }
-                                        jagge++;
+                                        colIndex++;
                                         numIndex++;
                                         graphicNum++;
 
@@ -395,7 +395,7 @@ namespace PlateStatusCore.SVGLogic
                                                         }
                                                         else
                                                         {
-                                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                            using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                             {
                                                                 g.FillPolygon(drawBackBrush, pointArray);
                                                                 if (this.isRenderBorder)
@@ -407,7 +407,7 @@ namespace PlateStatusCore.SVGLogic
                                                                         (float)y07);
                                                                 }
                                                             }
-                                                            jagge++;
+                                                            colIndex++;
                                                             numIndex++;
                                                             graphicNum++;
 
@@ -435,7 +435,7 @@ namespace PlateStatusCore.SVGLogic
                                                     }
                                                     else
                                                     {
-                                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                        using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                         {
                                                             g.FillPolygon(drawBackBrush, pointArray);
                                                             if (this.isRenderBorder)
@@ -447,7 +447,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     (float)y07);
                                                             }
                                                         }
-                                                        jagge++;
+                                                        colIndex++;
                                                         numIndex++;
                                                         graphicNum++;
 
@@ -479,7 +479,7 @@ namespace PlateStatusCore.SVGLogic
                             }
                         }
 
-                        arrayJagge++;
+                        rowIndex++;
 
                     }
                 }
@@ -491,7 +491,7 @@ namespace PlateStatusCore.SVGLogic
 
             for (int i = 0; (i < this.rowCount); ++i)
             {
-                int jagge = 0;
+                int colIndex = 0;
                 for (int j = 0; (j < this.colCount); ++j)
                 {
                     float x00 = (float)((this.newGrWidth + this.spacingOffect) * j + this.StartX + this.placeWideSpace + this.plateSpaceWidth + this.diameter * Math.Sin((45.0 * (System.Math.PI / 180.0))));
@@ -550,7 +550,7 @@ namespace PlateStatusCore.SVGLogic
                                 }
                                 else
                                 {
-                                    using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                    using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                     {
                                         g.FillPolygon(drawBackBrush, pointArray);
                                         if (this.isRenderBorder)
@@ -562,7 +562,7 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                     }
 
-                                    jagge++;
+                                    colIndex++;
                                     numIndex++;
                                     graphicNum++;
 
@@ -585,7 +585,7 @@ namespace PlateStatusCore.SVGLogic
                             }
                             else
                             {
-                                using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                 {
                                     g.FillPolygon(drawBackBrush, pointArray);
                                     if (this.isRenderBorder)
@@ -596,7 +596,7 @@ namespace PlateStatusCore.SVGLogic
                                             (float)(x00 - diameter / 4f), (float)y07);
                                     }
                                 }
-                                jagge++;
+                                colIndex++;
                                 numIndex++;
                                 graphicNum++;
 
@@ -637,7 +637,7 @@ namespace PlateStatusCore.SVGLogic
                                                 }
                                                 else
                                                 {
-                                                    using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                    using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                     {
                                                         g.FillPolygon(drawBackBrush, pointArray);
                                                         if (this.isRenderBorder)
@@ -649,7 +649,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 (float)y07);
                                                         }
                                                     }
-                                                    jagge++;
+                                                    colIndex++;
                                                     numIndex++;
                                                     graphicNum++;
 
@@ -673,7 +673,7 @@ namespace PlateStatusCore.SVGLogic
                                             }
                                             else
                                             {
-                                                using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[arrayJagge][jagge]))
+                                                using (var drawBackBrush = new SvgxBrush(this.jaggeArrayColor[rowIndex][colIndex]))
                                                 {
                                                     g.FillPolygon(drawBackBrush, pointArray);
                                                     if (this.isRenderBorder)
@@ -685,7 +685,7 @@ namespace PlateStatusCore.SVGLogic
                                                             (float)y07);
                                                     }
                                                 }
-                                                jagge++;
+                                                colIndex++;
                                                 numIndex++;
                                                 graphicNum++;
 
@@ -713,7 +713,7 @@ namespace PlateStatusCore.SVGLogic
                     }
                 }
 
-                arrayJagge++;
+                rowIndex++;
             }
         }
     }

@@ -115,10 +115,10 @@ namespace PlateStatusCore.SVGLogic
                                             isrotateList.Add(rotateAngle);
                                             if (centerX.Count == 1)
                                             {
-                                                for (int te = 0; te < points.Length - 1; te++)
+                                                for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                                 {
-                                                    pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                    pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                    pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                    pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                                 }
                                             }
                                         }
@@ -149,10 +149,10 @@ namespace PlateStatusCore.SVGLogic
                                         isrotateList.Add(rotateAngle);
                                         if (centerX.Count == 1)
                                         {
-                                            for (int te = 0; te < points.Length - 1; te++)
+                                            for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                             {
-                                                pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                             }
                                         }
                                     }
@@ -195,10 +195,10 @@ namespace PlateStatusCore.SVGLogic
                                             isrotateList.Add(rotateAngle);
                                             if (centerX.Count == 1)
                                             {
-                                                for (int te = 0; te < points.Length - 1; te++)
+                                                for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                                 {
-                                                    pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                    pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                    pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                    pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                                 }
                                             }
                                         }
@@ -230,10 +230,10 @@ namespace PlateStatusCore.SVGLogic
                                         isrotateList.Add(rotateAngle);
                                         if (centerX.Count == 1)
                                         {
-                                            for (int te = 0; te < points.Length - 1; te++)
+                                            for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                             {
-                                                pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                             }
                                         }
                                     }
@@ -327,10 +327,10 @@ namespace PlateStatusCore.SVGLogic
                                             isrotateList.Add(rotateAngle);
                                             if (centerX.Count == 1)
                                             {
-                                                for (int le = 0; le < points.Length - 1; le++)
+                                                for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                                 {
-                                                    pointX.Add(points[le].X / ratioWidth - centerX[0]);
-                                                    pointY.Add(points[le].Y / ratioHeight - centerY[0]);
+                                                    pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                    pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                                 }
                                             }
                                         }
@@ -361,10 +361,10 @@ namespace PlateStatusCore.SVGLogic
                                         isrotateList.Add(rotateAngle);
                                         if (centerX.Count == 1)
                                         {
-                                            for (int le = 0; le < points.Length - 1; le++)
+                                            for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                             {
-                                                pointX.Add(points[le].X / ratioWidth - centerX[0]);
-                                                pointY.Add(points[le].Y / ratioHeight - centerY[0]);
+                                                pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                             }
                                         }
                                     }
@@ -412,10 +412,10 @@ namespace PlateStatusCore.SVGLogic
                                                                 isrotateList.Add(rotateAngle);
                                                                 if (centerX.Count == 1)
                                                                 {
-                                                                    for (int le = 0; le < points.Length - 1; le++)
+                                                                    for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                                                     {
-                                                                        pointX.Add(points[le].X / ratioWidth - centerX[0]);
-                                                                        pointY.Add(points[le].Y / ratioHeight - centerY[0]);
+                                                                        pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                                        pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                                                     }
                                                                 }
                                                             }
@@ -446,10 +446,10 @@ namespace PlateStatusCore.SVGLogic
                                                             isrotateList.Add(rotateAngle);
                                                             if (centerX.Count == 1)
                                                             {
-                                                                for (int le = 0; le < points.Length - 1; le++)
+                                                                for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                                                 {
-                                                                    pointX.Add(points[le].X / ratioWidth - centerX[0]);
-                                                                    pointY.Add(points[le].Y / ratioHeight - centerY[0]);
+                                                                    pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                                    pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                                                 }
                                                             }
                                                         }
@@ -558,10 +558,10 @@ namespace PlateStatusCore.SVGLogic
                                         isrotateList.Add(rotateAngle);
                                         if (centerX.Count == 1)
                                         {
-                                            for (int te = 0; te < points.Length - 1; te++)
+                                            for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                             {
-                                                pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                             }
                                         }
                                     }
@@ -592,10 +592,10 @@ namespace PlateStatusCore.SVGLogic
                                     isrotateList.Add(rotateAngle);
                                     if (centerX.Count == 1)
                                     {
-                                        for (int te = 0; te < points.Length - 1; te++)
+                                        for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                         {
-                                            pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                            pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                            pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                            pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                         }
                                     }
                                 }
@@ -638,10 +638,10 @@ namespace PlateStatusCore.SVGLogic
                                         isrotateList.Add(rotateAngle);
                                         if (centerX.Count == 1)
                                         {
-                                            for (int te = 0; te < points.Length - 1; te++)
+                                            for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                             {
-                                                pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                                pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                                pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                                pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                             }
                                         }
                                     }
@@ -672,10 +672,10 @@ namespace PlateStatusCore.SVGLogic
                                     isrotateList.Add(rotateAngle);
                                     if (centerX.Count == 1)
                                     {
-                                        for (int te = 0; te < points.Length - 1; te++)
+                                        for (int pointIndex = 0; pointIndex < points.Length - 1; pointIndex++)
                                         {
-                                            pointX.Add(points[te].X / ratioWidth - centerX[0]);
-                                            pointY.Add(points[te].Y / ratioHeight - centerY[0]);
+                                            pointX.Add(points[pointIndex].X / ratioWidth - centerX[0]);
+                                            pointY.Add(points[pointIndex].Y / ratioHeight - centerY[0]);
                                         }
                                     }
                                 }

@@ -113,11 +113,11 @@ namespace PlateStatusCore.SVGLogic
 
             offsetX = new List<float>();
             offsetY = new List<float>();
-            int tube;
+            int colIndex;
 
             for (int i = 0; i < rowCount; i++)
             {
-                tube = 0;
+                colIndex = 0;
                 for (int j = 0; j < colCount; j++)
                 {
                     float xStart = (float)((newGrWidth + spacingOffect) * j + StartX + plateSpaceWidth + placeWideSpace);
@@ -150,7 +150,7 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 if (xEndPlus <= iP1x || xStart >= iP2x || yStartPlus <= iP1y || yEnd >= iP3y)
                                 {
-                                    using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][tube]))
+                                    using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][colIndex]))
                                     {
                                         SvgGraphicsHelper.FillPolygon(g, brushOk, points);
                                         if (isRenderBorder)
@@ -162,7 +162,7 @@ namespace PlateStatusCore.SVGLogic
                                     }
 
                                     //显示实际坐标的方法， 这里转换成逻辑坐标
-                                    tube++;
+                                    colIndex++;
                                     numIndex++;
                                     graphicNum++;
 
@@ -176,7 +176,7 @@ namespace PlateStatusCore.SVGLogic
                             }
                             else
                             {
-                                using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][tube]))
+                                using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][colIndex]))
                                 {
                                     SvgGraphicsHelper.FillPolygon(g, brushOk, points);
                                     if (isRenderBorder)
@@ -187,7 +187,7 @@ namespace PlateStatusCore.SVGLogic
                                 }
 
                                 //显示实际坐标的方法， 这里转换成逻辑坐标
-                                tube++;
+                                colIndex++;
                                 numIndex++;
                                 graphicNum++;
                                 centerX.Add((float)((xStart + newGrWidth / 2) / ratioWidth) - (Width - plateWidth) / 2);
@@ -212,7 +212,7 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 if (xEndPlus <= iP1x || xStart >= iP2x || yStartPlus <= iP1y || yEnd >= iP3y)
                                 {
-                                    using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][tube]))
+                                    using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][colIndex]))
                                     {
                                         SvgGraphicsHelper.FillPolygon(g, brushOk, points);
                                         if (isRenderBorder)
@@ -222,7 +222,7 @@ namespace PlateStatusCore.SVGLogic
                                         }
                                     }
                                     //显示实际坐标的方法， 这里转换成逻辑坐标
-                                    tube++;
+                                    colIndex++;
                                     numIndex++;
                                     graphicNum++;
                                     centerX.Add((float)((xStart + newGrWidth / 2) / ratioWidth) - (Width - plateWidth) / 2);
@@ -234,7 +234,7 @@ namespace PlateStatusCore.SVGLogic
                             }
                             else
                             {
-                                using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][tube]))
+                                using (SvgxBrush brushOk = new SvgxBrush(jaggeArrayColor[i][colIndex]))
                                 {
                                     SvgGraphicsHelper.FillPolygon(g, brushOk, points);
                                     if (isRenderBorder)
@@ -245,7 +245,7 @@ namespace PlateStatusCore.SVGLogic
                                 }
 
                                 //显示实际坐标的方法,， 这里转换成逻辑坐标
-                                tube++;
+                                colIndex++;
                                 numIndex++;
                                 graphicNum++;
 
