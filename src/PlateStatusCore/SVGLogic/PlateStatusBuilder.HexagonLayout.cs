@@ -9,8 +9,8 @@ namespace PlateStatusCore.SVGLogic
         {
             if (isCrissCross)
             {
-                newGrWidth = (float)(diameter + 2f * diameter * Math.Sin(0.5235987755982988));
-                newGrHeigh = (float)(2f * diameter * Math.Sin(1.0471975511965976));
+                newGrWidth = (float)(diameter + 2f * diameter * Math.Sin(30 * Math.PI / 180));
+                newGrHeigh = (float)(2f * diameter * Math.Sin(60 * Math.PI / 180));
                 rowCount = (int)(Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect))) * 2.0 + 1.0);
                 colCount = (int)(Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect))) + 1.0);
                 float offsetRowsBottom = (newGrHeigh + spacingHeightOffect) * (rowCount / 2 - 1) + newGrHeigh / 2f + spacingHeightOffect / 2f + plateSpaceHeight + newGrHeigh;
@@ -28,9 +28,9 @@ namespace PlateStatusCore.SVGLogic
                 {
                     placeHeghtSpace = (plateHeight - plateSpaceHeight - fewerOffsetRowsBottom) / 2f;
                 }
-                float offsetColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + diameter * Math.Sin(0.5235987755982988) + diameter + diameter * Math.Sin(0.5235987755982988));
-                float plainColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + diameter * Math.Sin(0.5235987755982988) + diameter + diameter * Math.Sin(0.5235987755982988));
-                float fewerOffsetColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 3) + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + diameter * Math.Sin(0.5235987755982988) + diameter + diameter * Math.Sin(0.5235987755982988));
+                float offsetColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + diameter * Math.Sin(30 * Math.PI / 180) + diameter + diameter * Math.Sin(30 * Math.PI / 180));
+                float plainColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 2) + plateSpaceWidth + diameter * Math.Sin(30 * Math.PI / 180) + diameter + diameter * Math.Sin(30 * Math.PI / 180));
+                float fewerOffsetColsRight = (float)((newGrWidth + spacingOffect) * (colCount - 3) + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + diameter * Math.Sin(30 * Math.PI / 180) + diameter + diameter * Math.Sin(30 * Math.PI / 180));
                 if (offsetColsRight < plateWidth - plateSpaceWidth)
                 {
                     placeWideSpace = (plateWidth - plateSpaceWidth - offsetColsRight) / 2f;
@@ -50,12 +50,12 @@ namespace PlateStatusCore.SVGLogic
                     {
                         for (int col = 0; col < colCount; col++)
                         {
-                            float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                            float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                             float y1 = (newGrHeigh + spacingHeightOffect) * row / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
                             float x2 = x1 + diameter;
                             float y2 = y1;
-                            float x3 = (float)(x2 + diameter * Math.Sin(0.5235987755982988));
-                            float y3 = (float)(y1 + diameter * Math.Sin(1.0471975511965976));
+                            float x3 = (float)(x2 + diameter * Math.Sin(30 * Math.PI / 180));
+                            float y3 = (float)(y1 + diameter * Math.Sin(60 * Math.PI / 180));
                             float x4 = x2;
                             float y4 = y2 + newGrHeigh;
                             float x5 = x1;
@@ -113,12 +113,12 @@ namespace PlateStatusCore.SVGLogic
                     }
                     for (int col = 0; col < colCount; col++)
                     {
-                        float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                        float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                         float y1 = (newGrHeigh + spacingHeightOffect) * (row - 1) / 2f + newGrHeigh / 2f + spacingHeightOffect / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
                         float x2 = x1 + diameter;
                         float y2 = y1;
-                        float x3 = (float)(x2 + diameter * Math.Sin(0.5235987755982988));
-                        float y3 = (float)(y1 + diameter * Math.Sin(1.0471975511965976));
+                        float x3 = (float)(x2 + diameter * Math.Sin(30 * Math.PI / 180));
+                        float y3 = (float)(y1 + diameter * Math.Sin(60 * Math.PI / 180));
                         float x4 = x2;
                         float y4 = y2 + newGrHeigh;
                         float x5 = x1;
@@ -175,8 +175,8 @@ namespace PlateStatusCore.SVGLogic
                 }
                 return;
             }
-            newGrWidth = (float)(diameter + 2f * diameter * Math.Sin(0.5235987755982988));
-            newGrHeigh = (float)(2f * diameter * Math.Sin(1.0471975511965976));
+            newGrWidth = (float)(diameter + 2f * diameter * Math.Sin(30 * Math.PI / 180));
+            newGrHeigh = (float)(2f * diameter * Math.Sin(60 * Math.PI / 180));
             rowCount = (int)Math.Floor((double)((PlateHeight - 2f * plateSpaceHeight) / (newGrHeigh + spacingHeightOffect)));
             colCount = (int)Math.Floor((double)((PlateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect)));
             placeHeghtSpace = (PlateHeight - 2f * plateSpaceHeight - (newGrHeigh + SpacingHeightOffect) * rowCount + SpacingHeightOffect) / 2f;
@@ -186,12 +186,12 @@ namespace PlateStatusCore.SVGLogic
                 NewCol = 0;
                 for (int col = 0; col < colCount; col++)
                 {
-                    float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                    float x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                     float y1 = (newGrHeigh + spacingHeightOffect) * row + placeHeghtSpace + StartY + plateSpaceHeight;
                     float x2 = x1 + diameter;
                     float y2 = y1;
-                    float x3 = (float)(x2 + diameter * Math.Sin(0.5235987755982988));
-                    float y3 = (float)(y1 + diameter * Math.Sin(1.0471975511965976));
+                    float x3 = (float)(x2 + diameter * Math.Sin(30 * Math.PI / 180));
+                    float y3 = (float)(y1 + diameter * Math.Sin(60 * Math.PI / 180));
                     float x4 = x2;
                     float y4 = y2 + newGrHeigh;
                     float x5 = x1;

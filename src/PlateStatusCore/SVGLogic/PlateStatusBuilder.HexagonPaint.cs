@@ -28,27 +28,27 @@ namespace PlateStatusCore.SVGLogic
                     float x1, y1, x6;
                     if (!isCrissCross)
                     {
-                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                         y1 = (newGrHeigh + spacingHeightOffect) * row + placeHeghtSpace + StartY + plateSpaceHeight;
                         x6 = (newGrWidth + spacingOffect) * col + placeWideSpace + StartX + plateSpaceWidth;
                     }
                     else if (row % 2 == 0)
                     {
-                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                         y1 = (newGrHeigh + spacingHeightOffect) * row / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
                         x6 = (newGrWidth + spacingOffect) * col + StartX + placeWideSpace + plateSpaceWidth;
                     }
                     else
                     {
-                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + StartX + placeWideSpace + diameter * Math.Sin(0.5235987755982988));
+                        x1 = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + newGrWidth / 2f + spacingOffect / 2f + StartX + placeWideSpace + diameter * Math.Sin(30 * Math.PI / 180));
                         y1 = (newGrHeigh + spacingHeightOffect) * (row - 1) / 2f + newGrHeigh / 2f + spacingHeightOffect / 2f + StartY + placeHeghtSpace + plateSpaceHeight;
                         x6 = (newGrWidth + spacingOffect) * col + plateSpaceWidth + newGrWidth / 2f + StartX + placeWideSpace + spacingOffect / 2f;
                     }
                     // 其余顶点：顺时针 上右、右、下右、下左，左顶点与右顶点同高
                     float x2 = x1 + diameter;
                     float y2 = y1;
-                    float x3 = (float)(x2 + diameter * Math.Sin(0.5235987755982988));
-                    float y3 = (float)(y1 + diameter * Math.Sin(1.0471975511965976));
+                    float x3 = (float)(x2 + diameter * Math.Sin(30 * Math.PI / 180));
+                    float y3 = (float)(y1 + diameter * Math.Sin(60 * Math.PI / 180));
                     float x4 = x2;
                     float y4 = y2 + newGrHeigh;
                     float x5 = x1;

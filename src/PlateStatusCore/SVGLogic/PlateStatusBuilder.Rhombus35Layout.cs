@@ -353,9 +353,9 @@ namespace PlateStatusCore.SVGLogic
                     }
                 case AngleStyle.ANG_120:
                     {
-                        newGrWidth = (float)(diameter * Math.Sin(0.61086523819801535));
+                        newGrWidth = (float)(diameter * Math.Sin(35 * Math.PI / 180));
                         newGrHeigh = diameter;
-                        newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(0.61086523819801535));
+                        newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(35 * Math.PI / 180));
                         rowCount = (int)Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect)));
                         colCount = (int)Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + spacingOffect)));
                         for (int row = 0; row < rowCount; row++)
@@ -364,8 +364,8 @@ namespace PlateStatusCore.SVGLogic
                             for (int col = 0; col < colCount; col++)
                             {
                                 float firstX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
-                                float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
-                                float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
+                                float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(55 * Math.PI / 180));
+                                float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(35 * Math.PI / 180));
                                 float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                                 float thirdX = secondX;
                                 float thirdY = (float)((double)secondY + newGrHeigh);
@@ -422,8 +422,8 @@ namespace PlateStatusCore.SVGLogic
                 case AngleStyle.ANG_30:
                     {
                         newGrWidth = diameter;
-                        newGrHeigh = (float)(diameter * Math.Sin(0.61086523819801535));
-                        newSpacingOffect = (float)(spacingOffect / Math.Sin(0.61086523819801535));
+                        newGrHeigh = (float)(diameter * Math.Sin(35 * Math.PI / 180));
+                        newSpacingOffect = (float)(spacingOffect / Math.Sin(35 * Math.PI / 180));
                         newSpacingHeightOffect = spacingHeightOffect;
                         rowCount = (int)Math.Floor((double)((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect)));
                         colCount = (int)Math.Floor((double)((plateWidth - 2f * plateSpaceWidth) / (newGrWidth + newSpacingOffect)));
@@ -432,11 +432,11 @@ namespace PlateStatusCore.SVGLogic
                             NewCol = 0;
                             for (int col = 0; col < colCount; col++)
                             {
-                                float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
+                                float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(55 * Math.PI / 180));
                                 float firstY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                                 float secondX = (float)((double)firstX + newGrWidth);
                                 float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
-                                float thirdX = (float)((double)secondX - diameter * Math.Sin(0.9599310885968813));
+                                float thirdX = (float)((double)secondX - diameter * Math.Sin(55 * Math.PI / 180));
                                 float thirdY = (float)((double)secondY + newGrHeigh);
                                 float fourthX = (newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth;
                                 float fourthY = thirdY;

@@ -172,8 +172,8 @@ namespace PlateStatusCore.SVGLogic
                         {
                             // 计算菱形的四个点的坐标（两条边竖直）
                             float firstX = (newGrWidth + spacingOffect) * col + StartX + plateSpaceWidth;
-                            float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(0.9599310885968813));
-                            float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.61086523819801535));
+                            float firstY = (float)((newGrHeigh + newSpacingHeightOffect) * row + plateSpaceHeight + StartY + diameter * Math.Sin(55 * Math.PI / 180));
+                            float secondX = (float)((newGrWidth + spacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(35 * Math.PI / 180));
                             float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                             float thirdX = secondX;
                             float thirdY = (float)((double)secondY + newGrHeigh);
@@ -220,11 +220,11 @@ namespace PlateStatusCore.SVGLogic
                         for (int col = 0; col < colCount; col++)
                         {
                             // 计算菱形的四个点的坐标（两条边水平）
-                            float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(0.9599310885968813));
+                            float firstX = (float)((newGrWidth + newSpacingOffect) * col + plateSpaceWidth + StartX + diameter * Math.Sin(55 * Math.PI / 180));
                             float firstY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
                             float secondX = (float)((double)firstX + newGrWidth);
                             float secondY = (newGrHeigh + newSpacingHeightOffect) * row + StartY + plateSpaceHeight;
-                            float thirdX = (float)((double)secondX - diameter * Math.Sin(0.9599310885968813));
+                            float thirdX = (float)((double)secondX - diameter * Math.Sin(55 * Math.PI / 180));
                             float thirdY = (float)((double)secondY + newGrHeigh);
                             float fourthX = (newGrWidth + newSpacingOffect) * col + StartX + plateSpaceWidth;
                             float fourthY = thirdY;

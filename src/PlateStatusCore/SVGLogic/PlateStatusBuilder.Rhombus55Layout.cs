@@ -290,9 +290,9 @@ namespace PlateStatusCore.SVGLogic
                         break;
                     }
                 case AngleStyle.Angle30:
-                    newGrWidth = (float)(diameter * Math.Sin(0.95993108859688134));
+                    newGrWidth = (float)(diameter * Math.Sin(55 * Math.PI / 180));
                     newGrHeigh = diameter;
-                    newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(0.95993108859688134));
+                    newSpacingHeightOffect = (float)(spacingHeightOffect / Math.Sin(55 * Math.PI / 180));
                     rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect));
                     colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + spacingOffect));
                     for (int row = 0; row < rowCount; row++)
@@ -339,8 +339,8 @@ namespace PlateStatusCore.SVGLogic
                     break;
                 case AngleStyle.Angle60:
                     newGrWidth = diameter;
-                    newGrHeigh = (float)(diameter * Math.Sin(0.95993108859688134));
-                    newSpacingOffect = (float)(spacingOffect / Math.Sin(0.95993108859688134));
+                    newGrHeigh = (float)(diameter * Math.Sin(55 * Math.PI / 180));
+                    newSpacingOffect = (float)(spacingOffect / Math.Sin(55 * Math.PI / 180));
                     newSpacingHeightOffect = spacingHeightOffect;
                     rowCount = (int)Math.Floor((plateHeight - 2f * plateSpaceHeight) / (newGrHeigh + newSpacingHeightOffect));
                     colCount = (int)Math.Floor((plateWidth - 2.0 * plateSpaceWidth) / (double)(newGrWidth + newSpacingOffect));

@@ -13,11 +13,11 @@ namespace PlateStatusCore.SVGLogic
                 default:
                     return;
                 case PlateStatus.AngleStyle.RightUp:
-                    this.newGrHeigh = (float)(this.diameter * System.Math.Sin(1.0471975511965976));
+                    this.newGrHeigh = (float)(this.diameter * System.Math.Sin(60 * Math.PI / 180));
                     this.newGrWidth = this.diameter;
                     if (isCrissCross)
                     {
-                        this.newSpacingOffect = (float)(this.spacingOffect / System.Math.Sin(1.0471975511965976));
+                        this.newSpacingOffect = (float)(this.spacingOffect / System.Math.Sin(60 * Math.PI / 180));
                         this.rowCount = (int)System.Math.Floor((double)((plateHeight - 2.0f * this.plateSpaceHeight) / (this.newGrHeigh + this.spacingHeightOffect)));
                         this.colCount = (int)(System.Math.Floor((double)((PlateWidth - 2.0f * this.plateSpaceWidth) / (this.newGrWidth + 2.0f * this.newSpacingOffect) * 2.0f)) + 1.0);
                         this.placeWideSpace = (plateWidth - plateSpaceWidth - ((this.newGrWidth + 2.0f * this.newSpacingOffect) * ((this.colCount - 1) / 2 - 1) + this.newGrWidth / 2.0f + this.newSpacingOffect + this.newGrWidth + plateSpaceWidth)) / 2.0f;
@@ -316,9 +316,9 @@ namespace PlateStatusCore.SVGLogic
                     }
                     break;
                 case PlateStatus.AngleStyle.CenterLine:
-                    this.newGrWidth = (float)(this.diameter * System.Math.Sin(1.0471975511965976));
+                    this.newGrWidth = (float)(this.diameter * System.Math.Sin(60 * Math.PI / 180));
                     this.newGrHeigh = this.diameter;
-                    this.newSpacingHeightOffect = (float)(this.spacingHeightOffect / System.Math.Sin(1.0471975511965976));
+                    this.newSpacingHeightOffect = (float)(this.spacingHeightOffect / System.Math.Sin(60 * Math.PI / 180));
                     this.newSpacingOffect = this.spacingOffect;
                     this.rowCount = (int)System.Math.Floor((double)((plateHeight - 2.0f * this.plateSpaceHeight) / (this.newGrHeigh + 2.0f * this.newSpacingHeightOffect) * 2.0f));
                     this.colCount = (int)System.Math.Floor((double)((PlateWidth - 2.0f * this.plateSpaceWidth) / (this.newGrWidth + this.newSpacingOffect)));
