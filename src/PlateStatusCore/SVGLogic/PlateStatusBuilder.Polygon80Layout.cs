@@ -116,10 +116,10 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                         M2X /ratioWidth-
                                         (Width - plateWidth) / 2 
                                         );
-                                        var centerOffsetY =
+                                        var centerGap =
                                         (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                                 Math.Tan(30 * Math.PI / 180));
-                                        centerY.Add((M2Y + centerOffsetY
+                                        centerY.Add((M2Y + centerGap
                                                           ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
@@ -139,11 +139,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                     M2X / ratioWidth-
                                     (Width - plateWidth) / 2 
                                     );
-                                    var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                    var centerGap = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                               diameter * Math.Sin(80 * Math.PI / 180) *
                                                               Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                      M2Y + centerOffsetY
+                                                      M2Y + centerGap
                                                   ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
@@ -175,11 +175,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                     M2X / ratioWidth -
                                     (Width - plateWidth) / 2 
                                     );
-                                    var centerOffsetY =
+                                    var centerGap =
                                        (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                        M2Y + centerOffsetY
+                                                        M2Y + centerGap
                                                     ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
@@ -198,11 +198,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth 
                                 - (Width - plateWidth) / 2 
                                 );
-                                var centerOffsetY =
+                                var centerGap =
                                     (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                             Math.Tan(30 * Math.PI / 180));
                                 centerY.Add((
-                                                    M2Y + centerOffsetY
+                                                    M2Y + centerGap
                                                 ) / ratioHeight -
                                             (Height - plateHeight) / 2 
                                             );
@@ -272,11 +272,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M1X / ratioWidth -
                                                 (Width - plateWidth) / 2 
                                                 );
-                                                var centerOffsetY =
+                                                var centerGap =
                                                     (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                             Math.Tan(30 * Math.PI / 180));
                                         centerY.Add((
-                                                                          M1Y + centerOffsetY 
+                                                                          M1Y + centerGap 
                                                                       ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
@@ -295,11 +295,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M1X / ratioWidth - 
                                                 (Width - plateWidth) / 2 
                                                 );
-                                                var centerOffsetY = (float)(diameter * Math.Sin(50 * Math.PI / 180) +
+                                                var centerGap = (float)(diameter * Math.Sin(50 * Math.PI / 180) +
                                                                           diameter * Math.Sin(40 * Math.PI / 180) *
                                                                           Math.Tan(30 * Math.PI / 180));
                                     centerY.Add((
-                                                                      M1Y + centerOffsetY
+                                                                      M1Y + centerGap
                                                                   ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
@@ -333,11 +333,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                             centerX.Add(
                                                                             M1X / ratioWidth - (Width - plateWidth) / 2 
                                                                             );
-                                                                            var centerOffsetY =
+                                                                            var centerGap =
                                                             (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                                     Math.Tan(30 * Math.PI / 180));
                                                             centerY.Add((
-                                                                                              M1Y + centerOffsetY 
+                                                                                              M1Y + centerGap 
                                                                                           ) / ratioHeight -
                                                             (Height - plateHeight) / 2 
                                                             );
@@ -355,11 +355,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                         centerX.Add(
                                                                         M1X / ratioWidth - (Width - plateWidth) / 2  
                                                                         );
-                                                                        var centerOffsetY =
+                                                                        var centerGap =
                                                         (float)(diameter * Math.Sin(50 * Math.PI / 180) + diameter * Math.Sin(40 * Math.PI / 180) *
                                                                 Math.Tan(30 * Math.PI / 180));
                                                         centerY.Add((
-                                                                                          M1Y + centerOffsetY
+                                                                                          M1Y + centerGap
                                                                                       ) / ratioHeight -
                                                         (Height - plateHeight) / 2  
                                                         );
@@ -467,10 +467,10 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth - 
                                 (Width - plateWidth) / 2 
                                 );
-                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
+                                var centerGap = (float)(diameter * Math.Sin(10 * Math.PI / 180) + diameter * Math.Sin(80 * Math.PI / 180) *
                                            Math.Tan(30 * Math.PI / 180));
                                 centerY.Add((
-                                                      M2Y + centerOffsetY 
+                                                      M2Y + centerGap 
                                                   ) / ratioHeight - 
                                             (Height - plateHeight) / 2 
                                             );
@@ -488,11 +488,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                 M2X / ratioWidth -
                                 (Width - plateWidth) / 2 
                                 );
-                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                var centerGap = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                               diameter * Math.Sin(80 * Math.PI / 180) *
                                               Math.Tan(30 * Math.PI / 180));
                             centerY.Add((
-                                                  M2Y + centerOffsetY 
+                                                  M2Y + centerGap 
                                               )  / ratioHeight -
                                         (Height - plateHeight) / 2 
                                         );
@@ -528,11 +528,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                     M2X / ratioWidth -
                                                     (Width - plateWidth) / 2 
                                                     );
-                                                    var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                                    var centerGap = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                                     centerY.Add((
-                                                                            M2Y + centerOffsetY
+                                                                            M2Y + centerGap
                                                                         ) / ratioHeight -
                                                     (Height - plateHeight) / 2 
                                                     );
@@ -551,11 +551,11 @@ public partial class PlateStatusBuilder : IPlateRenderInput, IPlateRenderOutput
                                                 M2X / ratioWidth 
                                                 - (Width - plateWidth) / 2 
                                                 );
-                                                var centerOffsetY = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
+                                                var centerGap = (float)(diameter * Math.Sin(10 * Math.PI / 180) +
                                                diameter * Math.Sin(80 * Math.PI / 180) *
                                                Math.Tan(30 * Math.PI / 180));
                                                 centerY.Add((
-                                                                        M2Y + centerOffsetY
+                                                                        M2Y + centerGap
                                                                     ) / ratioHeight -
                                                 (Height - plateHeight) / 2 
                                                 );
