@@ -44,77 +44,73 @@ namespace PlateStatusCore.SVGLogic
                             {
                                 if (j % 2 == 0)
                                 {
-                                    float aa = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.placeWideSpace + plateSpaceWidth);
-                                    float num = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x1 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.placeWideSpace + plateSpaceWidth);
+                                    float y1 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    float aa2 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.newGrWidth + this.placeWideSpace + plateSpaceWidth);
-                                    float num2 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x2 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.newGrWidth + this.placeWideSpace + plateSpaceWidth);
+                                    float y2 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    float aa3 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.newGrWidth / 2.0f + this.placeWideSpace + plateSpaceWidth);
-                                    float num3 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x3 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * j / 2 + this.StartX + this.newGrWidth / 2.0f + this.placeWideSpace + plateSpaceWidth);
+                                    float y3 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    C1In = (StartX + PlateWidth / 2.0f - aa) * (StartX + PlateWidth / 2.0f - aa) + (StartY + PlateHeight / 2.0f - num) * (StartY + PlateHeight / 2.0f - num) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
-                                    C2In = (StartX + PlateWidth / 2.0f - aa2) * (StartX + PlateWidth / 2.0f - aa2) + (StartY + PlateHeight / 2.0f - num2) * (StartY + PlateHeight / 2.0f - num2) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
-                                    C3In = (StartX + PlateWidth / 2.0f - aa3) * (StartX + PlateWidth / 2.0f - aa3) + (StartY + PlateHeight / 2.0f - num3) * (StartY + PlateHeight / 2.0f - num3) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C1In = (StartX + PlateWidth / 2.0f - x1) * (StartX + PlateWidth / 2.0f - x1) + (StartY + PlateHeight / 2.0f - y1) * (StartY + PlateHeight / 2.0f - y1) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C2In = (StartX + PlateWidth / 2.0f - x2) * (StartX + PlateWidth / 2.0f - x2) + (StartY + PlateHeight / 2.0f - y2) * (StartY + PlateHeight / 2.0f - y2) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C3In = (StartX + PlateWidth / 2.0f - x3) * (StartX + PlateWidth / 2.0f - x3) + (StartY + PlateHeight / 2.0f - y3) * (StartY + PlateHeight / 2.0f - y3) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     if (this.PlateisCircle)
                                     {
                                         if (this.C1In && this.C2In && this.C3In)
                                         {
                                             if (this.isIgnore && this.isIgnoreDisplay)
                                             {
-                                                if (aa2 <= this.iP1x || aa >= this.iP2x || num3 <= this.iP1y || num >= this.iP3y)
+                                                if (x2 <= this.iP1x || x1 >= this.iP2x || y3 <= this.iP1y || y1 >= this.iP3y)
                                                 {
-                                                    float num4 = 0.0f;
                                                     this.NewCol++;
                                                     this.graphicNum++;
-                                                    this.centerX.Add(aa3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                    this.centerY.Add((num + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                    this.centerX.Add(x3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                    this.centerY.Add((y1 + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                     this.offsetX.Add(0);
                                                     this.offsetY.Add(0);
-                                                    this.isrotateList.Add(num4);
+                                                    this.isrotateList.Add(0.0f);
                                                 }
                                             }
                                             else
                                             {
-                                                float num4 = 0.0f;
                                                 this.NewCol++;
                                                 this.graphicNum++;
-                                                this.centerX.Add(aa3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                this.centerY.Add((num + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                this.centerX.Add(x3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                this.centerY.Add((y1 + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                 this.offsetX.Add(0);
                                                 this.offsetY.Add(0);
-                                                this.isrotateList.Add(num4);
+                                                this.isrotateList.Add(0.0f);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        if (aa2 <= this.StartX + this.PlateWidth - plateSpaceWidth && (aa >= this.StartX + this.skipWidth || num >= this.StartY + this.skipLength) && (aa2 <= this.StartX + this.PlateWidth - this.skipWidth || num2 >= this.StartY + this.skipLength) && (aa >= this.StartX + this.skipWidth || num3 <= this.StartY + this.plateHeight - this.skipLength) && (aa2 <= this.StartX + this.PlateWidth - this.skipWidth || num3 <= this.StartY + this.plateHeight - this.skipLength))
+                                        if (x2 <= this.StartX + this.PlateWidth - plateSpaceWidth && (x1 >= this.StartX + this.skipWidth || y1 >= this.StartY + this.skipLength) && (x2 <= this.StartX + this.PlateWidth - this.skipWidth || y2 >= this.StartY + this.skipLength) && (x1 >= this.StartX + this.skipWidth || y3 <= this.StartY + this.plateHeight - this.skipLength) && (x2 <= this.StartX + this.PlateWidth - this.skipWidth || y3 <= this.StartY + this.plateHeight - this.skipLength))
                                         {
                                             if (this.isIgnore && this.isIgnoreDisplay)
                                             {
-                                                if (aa2 <= this.iP1x || aa >= this.iP2x || num3 <= this.iP1y || num >= this.iP3y)
+                                                if (x2 <= this.iP1x || x1 >= this.iP2x || y3 <= this.iP1y || y1 >= this.iP3y)
                                                 {
-                                                    float num4 = 0.0f;
                                                     this.NewCol++;
                                                     this.graphicNum++;
-                                                    this.centerX.Add(aa3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                    this.centerY.Add((num + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                    this.centerX.Add(x3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                    this.centerY.Add((y1 + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                     this.offsetX.Add(0);
                                                     this.offsetY.Add(0);
-                                                    this.isrotateList.Add(num4);
+                                                    this.isrotateList.Add(0.0f);
                                                 }
                                             }
                                             else
                                             {
-                                                float num4 = 0.0f;
                                                 this.NewCol++;
                                                 this.graphicNum++;
-                                                this.centerX.Add(aa3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                this.centerY.Add((num + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                this.centerX.Add(x3 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                this.centerY.Add((y1 + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                 this.offsetX.Add(0);
                                                 this.offsetY.Add(0);
-                                                this.isrotateList.Add(num4);
+                                                this.isrotateList.Add(0.0f);
                                             }
                                         }
                                     }
@@ -122,86 +118,82 @@ namespace PlateStatusCore.SVGLogic
 
                                 else
                                 {
-                                    float aa4 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newSpacingOffect + this.placeWideSpace + this.newGrWidth + this.StartX + plateSpaceWidth);
-                                    float num5 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x1 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newSpacingOffect + this.placeWideSpace + this.newGrWidth + this.StartX + plateSpaceWidth);
+                                    float y1 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    float aa5 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newGrWidth / 2.0f + this.placeWideSpace + this.newSpacingOffect + this.StartX + this.newGrWidth + plateSpaceWidth);
-                                    float num6 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x2 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newGrWidth / 2.0f + this.placeWideSpace + this.newSpacingOffect + this.StartX + this.newGrWidth + plateSpaceWidth);
+                                    float y2 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    float aa6 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newSpacingOffect + this.placeWideSpace + this.StartX + this.newGrWidth / 2.0f + plateSpaceWidth);
-                                    float num7 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
+                                    float x3 = (float)((this.newGrWidth + 2.0f * this.newSpacingOffect) * (j - 1) / 2 + this.newSpacingOffect + this.placeWideSpace + this.StartX + this.newGrWidth / 2.0f + plateSpaceWidth);
+                                    float y3 = (float)((this.newGrHeigh + this.spacingHeightOffect) * k + this.StartY + this.newGrHeigh + this.placeHeghtSpace + plateSpaceHeight);
 
-                                    C1In = (StartX + PlateWidth / 2.0f - aa4) * (StartX + PlateWidth / 2.0f - aa4) + (StartY + PlateHeight / 2.0f - num5) * (StartY + PlateHeight / 2.0f - num5) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
-                                    C2In = (StartX + PlateWidth / 2.0f - aa5) * (StartX + PlateWidth / 2.0f - aa5) + (StartY + PlateHeight / 2.0f - num6) * (StartY + PlateHeight / 2.0f - num6) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
-                                    C3In = (StartX + PlateWidth / 2.0f - aa6) * (StartX + PlateWidth / 2.0f - aa6) + (StartY + PlateHeight / 2.0f - num7) * (StartY + PlateHeight / 2.0f - num7) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C1In = (StartX + PlateWidth / 2.0f - x1) * (StartX + PlateWidth / 2.0f - x1) + (StartY + PlateHeight / 2.0f - y1) * (StartY + PlateHeight / 2.0f - y1) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C2In = (StartX + PlateWidth / 2.0f - x2) * (StartX + PlateWidth / 2.0f - x2) + (StartY + PlateHeight / 2.0f - y2) * (StartY + PlateHeight / 2.0f - y2) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
+                                    C3In = (StartX + PlateWidth / 2.0f - x3) * (StartX + PlateWidth / 2.0f - x3) + (StartY + PlateHeight / 2.0f - y3) * (StartY + PlateHeight / 2.0f - y3) < (PlateWidth / 2.0f - plateSpaceWidth) * (PlateWidth / 2.0f - plateSpaceWidth);
                                     if (this.PlateisCircle)
                                     {
                                         if (this.C1In && this.C2In && this.C3In)
                                         {
                                             if (this.isIgnore && this.isIgnoreDisplay)
                                             {
-                                                if (aa5 <= this.iP1x || aa6 >= this.iP2x || num6 <= this.iP1y || num5 >= this.iP3y)
+                                                if (x2 <= this.iP1x || x3 >= this.iP2x || y2 <= this.iP1y || y1 >= this.iP3y)
                                                 {
                                                     this.NewCol++;
                                                     this.graphicNum++;
-                                                    float num4 = 180.0f;
-                                                    this.centerX.Add(aa4 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                    this.centerY.Add((num5 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                    this.centerX.Add(x1 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                    this.centerY.Add((y1 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                     this.offsetX.Add(0);
                                                     this.offsetY.Add((float)(this.newGrWidth / (2 * System.Math.Sqrt(3)) + this.newGrHeigh / 3) / this.ratioHeight);
-                                                    this.isrotateList.Add(num4);
+                                                    this.isrotateList.Add(180.0f);
                                                 }
                                             }
                                             else
                                             {
                                                 this.NewCol++;
                                                 this.graphicNum++;
-                                                float num4 = 180.0f;
-                                                this.centerX.Add(aa4 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                this.centerY.Add((num5 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                this.centerX.Add(x1 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                this.centerY.Add((y1 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                 this.offsetX.Add(0);
                                                 this.offsetY.Add((float)(this.newGrWidth / (2 * System.Math.Sqrt(3)) + this.newGrHeigh / 3) / this.ratioHeight);
-                                                this.isrotateList.Add(num4);
+                                                this.isrotateList.Add(180.0f);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        if (aa5 <= this.StartX + this.PlateWidth - plateSpaceWidth)
+                                        if (x2 <= this.StartX + this.PlateWidth - plateSpaceWidth)
                                         {
 
-                                            if (aa6 >= this.StartX + this.skipWidth || num5 >= this.StartY + this.skipLength)
+                                            if (x3 >= this.StartX + this.skipWidth || y1 >= this.StartY + this.skipLength)
                                             {
-                                                if (aa5 <= this.StartX + this.PlateWidth - this.skipWidth || num5 >= this.StartY + this.skipLength)
+                                                if (x2 <= this.StartX + this.PlateWidth - this.skipWidth || y1 >= this.StartY + this.skipLength)
                                                 {
-                                                    if (aa6 >= this.StartX + this.skipWidth || num7 <= this.StartY + this.plateHeight - this.skipLength)
+                                                    if (x3 >= this.StartX + this.skipWidth || y3 <= this.StartY + this.plateHeight - this.skipLength)
                                                     {
-                                                        if (aa5 <= this.StartX + this.PlateWidth - this.skipWidth || num7 <= this.StartY + this.plateHeight - this.skipLength)
+                                                        if (x2 <= this.StartX + this.PlateWidth - this.skipWidth || y3 <= this.StartY + this.plateHeight - this.skipLength)
                                                         {
                                                             if (isIgnore && this.isIgnoreDisplay)
                                                             {
-                                                                if (aa5 <= this.iP1x || aa6 >= this.iP2x || num6 <= this.iP1y || num5 >= this.iP3y)
+                                                                if (x2 <= this.iP1x || x3 >= this.iP2x || y2 <= this.iP1y || y1 >= this.iP3y)
                                                                 {
                                                                     this.NewCol++;
                                                                     this.graphicNum++;
-                                                                    float num4 = 180.0f;
-                                                                    this.centerX.Add(aa4 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                                    this.centerY.Add((num5 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                                    this.centerX.Add(x1 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                                    this.centerY.Add((y1 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                                     this.offsetX.Add(0);
                                                                     this.offsetY.Add((float)(this.newGrWidth / (2 * System.Math.Sqrt(3)) + this.newGrHeigh / 3) / this.ratioHeight);
-                                                                    this.isrotateList.Add(num4);
+                                                                    this.isrotateList.Add(180.0f);
                                                                 }
                                                             }
                                                             else
                                                             {
                                                                 this.NewCol++;
                                                                 this.graphicNum++;
-                                                                float num4 = 180.0f;
-                                                                this.centerX.Add(aa4 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
-                                                                this.centerY.Add((num5 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
+                                                                this.centerX.Add(x1 / this.ratioWidth - (this.Width - this.plateWidth) / 2);
+                                                                this.centerY.Add((y1 + this.newGrHeigh * 2 / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                                 this.offsetX.Add(0);
                                                                 this.offsetY.Add((float)(this.newGrWidth / (2 * System.Math.Sqrt(3)) + this.newGrHeigh / 3) / this.ratioHeight);
-                                                                this.isrotateList.Add(num4);
+                                                                this.isrotateList.Add(180.0f);
                                                             }
                                                         }
                                                     }
@@ -244,26 +236,24 @@ namespace PlateStatusCore.SVGLogic
                                         {
                                             if (initialPointRightx <= this.iP1x || initialPointStartx >= this.iP2x || initialPointBottomBacky <= this.iP1y || initialPointStarty >= this.iP3y)
                                             {
-                                                float num4 = 0.0f;
                                                 this.NewCol++;
                                                 this.graphicNum++;
                                                 this.centerX.Add(initialPointBottomBackx / this.ratioWidth - (this.Width - this.plateWidth) / 2);
                                                 this.centerY.Add((initialPointStarty + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                 this.offsetX.Add(0);
                                                 this.offsetY.Add(0);
-                                                this.isrotateList.Add(num4);
+                                                this.isrotateList.Add(0.0f);
                                             }
                                         }
                                         else
                                         {
-                                            float num4 = 0.0f;
                                             this.NewCol++;
                                             this.graphicNum++;
                                             this.centerX.Add(initialPointBottomBackx / this.ratioWidth - (this.Width - this.plateWidth) / 2);
                                             this.centerY.Add((initialPointStarty + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                             this.offsetX.Add(0);
                                             this.offsetY.Add(0);
-                                            this.isrotateList.Add(num4);
+                                            this.isrotateList.Add(0.0f);
                                         }
                                     }
                                 }
@@ -283,26 +273,24 @@ namespace PlateStatusCore.SVGLogic
                                                         {
                                                             if (initialPointRightx <= this.iP1x || initialPointStartx >= this.iP2x || initialPointBottomBacky <= this.iP1y || initialPointStarty >= this.iP3y)
                                                             {
-                                                                float num4 = 0.0f;
                                                                 this.NewCol++;
                                                                 this.graphicNum++;
                                                                 this.centerX.Add(initialPointBottomBackx / this.ratioWidth - (this.Width - this.plateWidth) / 2);
                                                                 this.centerY.Add((initialPointStarty + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                                 this.offsetX.Add(0);
                                                                 this.offsetY.Add(0);
-                                                                this.isrotateList.Add(num4);
+                                                                this.isrotateList.Add(0.0f);
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            float num4 = 0.0f;
                                                             this.NewCol++;
                                                             this.graphicNum++;
                                                             this.centerX.Add(initialPointBottomBackx / this.ratioWidth - (this.Width - this.plateWidth) / 2);
                                                             this.centerY.Add((initialPointStarty + this.newGrHeigh / 3) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                             this.offsetX.Add(0);
                                                             this.offsetY.Add(0);
-                                                            this.isrotateList.Add(num4);
+                                                            this.isrotateList.Add(0.0f);
                                                         }
                                                     }
                                                 }
@@ -365,8 +353,7 @@ namespace PlateStatusCore.SVGLogic
                                                             this.centerY.Add((onePointY + this.newGrHeigh / 2) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                             this.offsetX.Add(0);
                                                             this.offsetY.Add(0);
-                                                            float num4 = 0.0f;
-                                                            this.isrotateList.Add(num4);
+                                                            this.isrotateList.Add(0.0f);
                                                         }
                                                     }
                                                     else
@@ -377,8 +364,7 @@ namespace PlateStatusCore.SVGLogic
                                                         this.centerY.Add((onePointY + this.newGrHeigh / 2) / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                         this.offsetX.Add(0);
                                                         this.offsetY.Add(0);
-                                                        float num4 = 0.0f;
-                                                        this.isrotateList.Add(num4);
+                                                        this.isrotateList.Add(0.0f);
                                                     }
 
                                                 }
@@ -428,8 +414,7 @@ namespace PlateStatusCore.SVGLogic
                                                             this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                             this.offsetY.Add(0);
                                                             this.offsetX.Add((float)(this.newGrHeigh / (2 * System.Math.Sqrt(3)) / this.ratioHeight));
-                                                            float num4 = 180.0f;
-                                                            this.isrotateList.Add(num4);
+                                                            this.isrotateList.Add(180.0f);
                                                         }
                                                     }
                                                     else
@@ -440,8 +425,7 @@ namespace PlateStatusCore.SVGLogic
                                                         this.centerY.Add(onePointY / this.ratioHeight - (this.Height - this.plateHeight) / 2);
                                                         this.offsetY.Add(0);
                                                         this.offsetX.Add((float)(this.newGrHeigh / (2 * System.Math.Sqrt(3)) / this.ratioHeight));
-                                                        float num4 = 180.0f;
-                                                        this.isrotateList.Add(num4);
+                                                        this.isrotateList.Add(180.0f);
                                                     }
                                                 }
                                             }
