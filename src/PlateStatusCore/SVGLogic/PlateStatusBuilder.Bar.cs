@@ -230,10 +230,10 @@ namespace PlateStatusCore.SVGLogic
             }
             colnumArrow = colnumList.ToArray();
             colList = colnumList;
-            jaggeArrayInni();
+            InitColorArray();
         }
 
-        private void jaggeArrayInni()
+        private void InitColorArray()
         {
             numListX = new List<int> { };
             numListY = new List<int> { };

@@ -49,15 +49,15 @@ namespace PlateStatusCore.SVGLogic
                             float x07 = x06;
                             float y07 = y02;
 
-                            PointF p00 = new PointF((float)x00, (float)y00);
-                            PointF p01 = new PointF((float)x01, (float)y01);
-                            PointF p02 = new PointF((float)x02, (float)y02);
-                            PointF p03 = new PointF((float)x03, (float)y03);
-                            PointF p04 = new PointF((float)x04, (float)y04);
-                            PointF p05 = new PointF((float)x05, (float)y05);
-                            PointF p06 = new PointF((float)x06, (float)y06);
-                            PointF p07 = new PointF((float)x07, (float)y07);
-                            PointF p08 = new PointF((float)x00, (float)y00);
+                            PointF p00 = new PointF(x00, y00);
+                            PointF p01 = new PointF(x01, y01);
+                            PointF p02 = new PointF(x02, y02);
+                            PointF p03 = new PointF(x03, y03);
+                            PointF p04 = new PointF(x04, y04);
+                            PointF p05 = new PointF(x05, y05);
+                            PointF p06 = new PointF(x06, y06);
+                            PointF p07 = new PointF(x07, y07);
+                            PointF p08 = new PointF(x00, y00);
 
                             PointF[] pointArray = new PointF[9] { p00, p01, p02, p03, p04, p05, p06, p07, p08 };
 
@@ -89,7 +89,7 @@ namespace PlateStatusCore.SVGLogic
                                                     g.DrawPolygon(borderPen, pointArray);
                                                     g.DrawString(numIndex.ToString(),
                                                         new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                                        (float)(x00 - diameter / 4f), (float)y07);
+                                                        (float)(x00 - diameter / 4f), y07);
                                                 }
                                             }
 
@@ -123,7 +123,7 @@ namespace PlateStatusCore.SVGLogic
                                                 g.DrawPolygon(borderPen, pointArray);
                                                 g.DrawString(numIndex.ToString(),
                                                     new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                                    (float)(x00 - diameter / 4f), (float)y07);
+                                                    (float)(x00 - diameter / 4f), y07);
                                             }
                                         }
                                         colIndex++;
@@ -175,7 +175,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     g.DrawString(numIndex.ToString(),
                                                                         new SvgxFont("verdana", newGrWidth / 4),
                                                                         SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                                        (float)y07);
+                                                                        y07);
                                                                 }
                                                             }
                                                             colIndex++;
@@ -215,7 +215,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 g.DrawString(numIndex.ToString(),
                                                                     new SvgxFont("verdana", newGrWidth / 4),
                                                                     SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                                    (float)y07);
+                                                                    y07);
                                                             }
                                                         }
                                                         colIndex++;
@@ -278,15 +278,15 @@ namespace PlateStatusCore.SVGLogic
                             float x07 = x06;
                             float y07 = y02;
 
-                            PointF p00 = new PointF((float)x00, (float)y00);
-                            PointF p01 = new PointF((float)x01, (float)y01);
-                            PointF p02 = new PointF((float)x02, (float)y02);
-                            PointF p03 = new PointF((float)x03, (float)y03);
-                            PointF p04 = new PointF((float)x04, (float)y04);
-                            PointF p05 = new PointF((float)x05, (float)y05);
-                            PointF p06 = new PointF((float)x06, (float)y06);
-                            PointF p07 = new PointF((float)x07, (float)y07);
-                            PointF p08 = new PointF((float)x00, (float)y00);
+                            PointF p00 = new PointF(x00, y00);
+                            PointF p01 = new PointF(x01, y01);
+                            PointF p02 = new PointF(x02, y02);
+                            PointF p03 = new PointF(x03, y03);
+                            PointF p04 = new PointF(x04, y04);
+                            PointF p05 = new PointF(x05, y05);
+                            PointF p06 = new PointF(x06, y06);
+                            PointF p07 = new PointF(x07, y07);
+                            PointF p08 = new PointF(x00, y00);
 
 
                             PointF[] pointArray = new PointF[9] { p00, p01, p02, p03, p04, p05, p06, p07, p08 };
@@ -318,7 +318,7 @@ namespace PlateStatusCore.SVGLogic
                                                     g.DrawPolygon(borderPen, pointArray);
                                                     g.DrawString(numIndex.ToString(),
                                                         new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                                        (float)(x00 - diameter / 4f), (float)y07);
+                                                        (float)(x00 - diameter / 4f), y07);
                                                 }
                                             }
                                             colIndex++;
@@ -351,7 +351,7 @@ namespace PlateStatusCore.SVGLogic
                                                 g.DrawPolygon(borderPen, pointArray);
                                                 g.DrawString(numIndex.ToString(),
                                                     new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                                    (float)(x00 - diameter / 4f), (float)y07);
+                                                    (float)(x00 - diameter / 4f), y07);
                                             }
                                         }
                                         colIndex++;
@@ -404,7 +404,7 @@ namespace PlateStatusCore.SVGLogic
                                                                     g.DrawString(numIndex.ToString(),
                                                                         new SvgxFont("verdana", newGrWidth / 4),
                                                                         SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                                        (float)y07);
+                                                                        y07);
                                                                 }
                                                             }
                                                             colIndex++;
@@ -444,7 +444,7 @@ namespace PlateStatusCore.SVGLogic
                                                                 g.DrawString(numIndex.ToString(),
                                                                     new SvgxFont("verdana", newGrWidth / 4),
                                                                     SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                                    (float)y07);
+                                                                    y07);
                                                             }
                                                         }
                                                         colIndex++;
@@ -518,15 +518,15 @@ namespace PlateStatusCore.SVGLogic
                     float x07 = x06;
                     float y07 = y02;
 
-                    PointF p00 = new PointF((float)x00, (float)y00);
-                    PointF p01 = new PointF((float)x01, (float)y01);
-                    PointF p02 = new PointF((float)x02, (float)y02);
-                    PointF p03 = new PointF((float)x03, (float)y03);
-                    PointF p04 = new PointF((float)x04, (float)y04);
-                    PointF p05 = new PointF((float)x05, (float)y05);
-                    PointF p06 = new PointF((float)x06, (float)y06);
-                    PointF p07 = new PointF((float)x07, (float)y07);
-                    PointF p08 = new PointF((float)x00, (float)y00);
+                    PointF p00 = new PointF(x00, y00);
+                    PointF p01 = new PointF(x01, y01);
+                    PointF p02 = new PointF(x02, y02);
+                    PointF p03 = new PointF(x03, y03);
+                    PointF p04 = new PointF(x04, y04);
+                    PointF p05 = new PointF(x05, y05);
+                    PointF p06 = new PointF(x06, y06);
+                    PointF p07 = new PointF(x07, y07);
+                    PointF p08 = new PointF(x00, y00);
 
                     PointF[] pointArray = new PointF[9] { p00, p01, p02, p03, p04, p05, p06, p07, p08 };
 
@@ -558,7 +558,7 @@ namespace PlateStatusCore.SVGLogic
                                             g.DrawPolygon(borderPen, pointArray);
                                             g.DrawString(numIndex.ToString(),
                                                 new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                                (float)(x00 - diameter / 4f), (float)y07);
+                                                (float)(x00 - diameter / 4f), y07);
                                         }
                                     }
 
@@ -593,7 +593,7 @@ namespace PlateStatusCore.SVGLogic
                                         g.DrawPolygon(borderPen, pointArray);
                                         g.DrawString(numIndex.ToString(),
                                             new SvgxFont("verdana", newGrWidth / 4), SvgxBrushes.Black,
-                                            (float)(x00 - diameter / 4f), (float)y07);
+                                            (float)(x00 - diameter / 4f), y07);
                                     }
                                 }
                                 colIndex++;
@@ -646,7 +646,7 @@ namespace PlateStatusCore.SVGLogic
                                                             g.DrawString(numIndex.ToString(),
                                                                 new SvgxFont("verdana", newGrWidth / 4),
                                                                 SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                                (float)y07);
+                                                                y07);
                                                         }
                                                     }
                                                     colIndex++;
@@ -682,7 +682,7 @@ namespace PlateStatusCore.SVGLogic
                                                         g.DrawString(numIndex.ToString(),
                                                             new SvgxFont("verdana", newGrWidth / 4),
                                                             SvgxBrushes.Black, (float)(x00 - diameter / 4f),
-                                                            (float)y07);
+                                                            y07);
                                                     }
                                                 }
                                                 colIndex++;

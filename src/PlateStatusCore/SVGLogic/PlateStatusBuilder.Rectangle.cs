@@ -29,9 +29,9 @@ namespace PlateStatusCore.SVGLogic
                     float yStart = (float)((newGrHeigh + newSpacingHeightOffect) * i + plateSpaceHeight + StartY + placeHeghtSpace + diameter * Math.Sin(Math.PI * (90 - angle) / 180));
                     float xEnd = (float)((newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(Math.PI * angle / 180));
                     float yEnd = (float)((newGrHeigh + newSpacingHeightOffect) * i + StartY + plateSpaceHeight + placeHeghtSpace);
-                    float xEndPlus = (float)xEnd;
+                    float xEndPlus = xEnd;
                     float yEndPlus = (float)(yEnd + newGrHeigh);
-                    float xStartPlus = (float)xStart;
+                    float xStartPlus = xStart;
                     float yStartPlus = (float)(yStart + newGrHeigh);
                     float R = PlateWidth / 2 - plateSpaceWidth;
 
@@ -124,9 +124,9 @@ namespace PlateStatusCore.SVGLogic
                     float yStart = (float)((newGrHeigh + newSpacingHeightOffect) * i + plateSpaceHeight + StartY + placeHeghtSpace + diameter * Math.Sin(Math.PI * (90 - angle) / 180));
                     float xEnd = (float)((newGrWidth + spacingOffect) * j + plateSpaceWidth + StartX + placeWideSpace + diameter * Math.Sin(Math.PI * angle / 180));
                     float yEnd = (float)((newGrHeigh + newSpacingHeightOffect) * i + StartY + plateSpaceHeight + placeHeghtSpace);
-                    float xEndPlus = (float)xEnd;
+                    float xEndPlus = xEnd;
                     float yEndPlus = (float)(yEnd + newGrHeigh);
-                    float xStartPlus = (float)xStart;
+                    float xStartPlus = xStart;
                     float yStartPlus = (float)(yStart + newGrHeigh);
                     PointF pf1 = new PointF(xStart, yStart);
                     PointF pf2 = new PointF(xEnd, yEnd);
