@@ -42,10 +42,13 @@ public class PlateTests
         Assert.All(plate.Stations.SelectMany(PlateSvg.Corners), c => Assert.True((c.X - 250) * (c.X - 250) + (c.Y - 200) * (c.Y - 200) < 140 * 140));
     }
 
-    [Fact]
-    public void NoGlueAreaIsFramedAndLeftEmpty()
+    [Theory]
+    [InlineData(RenderStyle.Square, 40f)]
+    [InlineData(RenderStyle.Triangle, 20f)]   // centre line: a triangle whose top lies in the area and its middle below it
+    public void NoGlueAreaIsFramedAndLeftEmpty(RenderStyle style, float ignoreHeight)
     {
-        var input = Input();
+        var input = Input(style);
+        input.IgnoreHeight = ignoreHeight;
         int all = new PlateStatusBuilder(input).GraphicNum;
         input.IsIgnore = true;
         input.IsIgnoreDisplay = true;
@@ -58,9 +61,11 @@ public class PlateTests
         foreach (var station in plate.Stations)
         {
             var corners = PlateSvg.Corners(station).ToList();
-            bool apart = corners.Max(c => c.X) <= 180 || corners.Min(c => c.X) >= 220 || corners.Max(c => c.Y) <= 180 || corners.Min(c => c.Y) >= 220;
+            bool apart = corners.Max(c => c.X) <= 180 || corners.Min(c => c.X) >= 220 || corners.Max(c => c.Y) <= 200 - ignoreHeight / 2 || corners.Min(c => c.Y) >= 200 + ignoreHeight / 2;
             Assert.True(apart);
         }
+        builder.IsIgnore = true;   // lays the stations out again, the area now in place
+        Assert.Equal(plate.Stations.Count, builder.GraphicNum);
     }
 
     [Fact]

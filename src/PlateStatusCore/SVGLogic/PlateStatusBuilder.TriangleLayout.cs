@@ -345,7 +345,7 @@ namespace PlateStatusCore.SVGLogic
                                                     //去掉白名单
                                                     if (this.isIgnore)
                                                     {
-                                                        if (twoPointX <= this.iP1x || onePointX >= this.iP2x || threePointY <= this.iP1y || twoPointY >= this.iP3y)
+                                                        if (twoPointX <= this.iP1x || onePointX >= this.iP2x || threePointY <= this.iP1y || onePointY >= this.iP3y)
                                                         {
                                                             this.NewCol++;
                                                             this.graphicNum++;

@@ -605,7 +605,7 @@ public partial class PlateStatusBuilder
 
                             if (isIgnore)
                             {
-                                if (x2 <= iP1x || x1 >= iP2x || y3 <= iP1y || y2 >= iP3y)
+                                if (x2 <= iP1x || x1 >= iP2x || y3 <= iP1y || y1 >= iP3y)
                                 {
                                     using (var brush = new SvgHelper.SvgxBrush(jaggeArrayColor[rowIndex][colIndex]))
                                     {
